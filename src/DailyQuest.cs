@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class DailyQuest : Quest
+{
+    private const string lastDay = "";
+    public DailyQuest()
+    {
+
+    }
+    public void reset()
+    {
+        
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class ScaleFollowScreenHelper : MonoBehaviour {
+
+	[SerializeField]
+	private float baseWidth;
+	[SerializeField]
+	private float baseHeight;
+	[SerializeField]
+	private float baseScale;
+	[SerializeField]
+	private float baseZ;
+
+	void OnEnable () {
+		Debug.Log (transform.position.y);
+		float widthScreen = (float)Screen.width;
+		float heightScreen = (float)Screen.height;
+
+		// Only z is scaled: height 1440 over baseHeight 720 doubles it. Each OnEnable multiplies
+		// again.
+		float scale = heightScreen / baseHeight;
+
+		transform.transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z*scale);;
+
+		Debug.Log ("aaaaa");
+
+	}
+}

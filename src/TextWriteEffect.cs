@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections;
+
+[RequireComponent(typeof(Text))]
+public class TextWriteEffect : MonoBehaviour {
+
+	public float deplay = 0.01f;
+
+    [SerializeField]
+    private SoundHelper bgs;
+
+    /// <summary>
+    /// Clears the text first, then starts adding words, playing one sound per word.
+    /// </summary>
+    public void setText(string content) {
+		GetComponent<Text>().text = string.Empty;
+		StartCoroutine (aaa (content));
+	}
+
+	/// <summary>
+	/// An empty string still yields one empty entry, so it writes a single space and plays one
+	/// sound.
+	/// </summary>
+	IEnumerator aaa(string content){
+		string[] textSplit = content.Split (' ');
+		foreach (string s in textSplit) {
+			Text text = GetComponent<Text> ();
+			text.text += s + " ";
+            bgs.playType();
+			// deplay is the pause between words in seconds.
+			yield return new WaitForSeconds (deplay);
+		}
+	}
+}
