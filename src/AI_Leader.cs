@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using GamePlay;
+using static GamePlay;
 
 /// <summary>
 /// Boosts every living "Flesh"-tagged enemy when enabled. disable() subtracts the same hpBuff and

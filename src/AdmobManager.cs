@@ -14,6 +14,8 @@ public class AdmobManager : MonoBehaviour
     public static AdmobManager Admob;
     [HideInInspector]
     public bool CheckShowAd = false;
+    [HideInInspector]
+    public bool checkReward = false;
 
     void Start()
     {
@@ -33,6 +35,11 @@ public class AdmobManager : MonoBehaviour
         // RewardBasedVideoAd.Instance is a single shared object, so every load and show goes
         // through the same instance.
         rewardBasedVideo = RewardBasedVideoAd.Instance;
+        rewardBasedVideo.OnAdLoaded += HandleRewardBasedVideoLoaded;
+        rewardBasedVideo.OnAdOpening += HandleRewardBasedVideoOpened;
+        rewardBasedVideo.OnAdStarted += HandleRewardBasedVideoStarted;
+        rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
 
         var request = new AdRequest.Builder().Build();
         rewardBasedVideo.LoadAd(request, adUnitId);
@@ -41,6 +48,9 @@ public class AdmobManager : MonoBehaviour
     {
         string adUnitIdinterstitial = "YOUR_INTERSTITIAL_AD_UNIT_ID";
         interstitial = new InterstitialAd(adUnitIdinterstitial);
+        interstitial.OnAdLoaded += HandleInterstitialLoaded;
+        interstitial.OnAdOpening += HandleInterstitialOpened;
+        interstitial.OnAdClosed += HandleInterstitialClosed;
 
         interstitial.LoadAd(this.createAdRequest());
     }
@@ -220,6 +230,7 @@ public class AdmobManager : MonoBehaviour
     public void HandleRewardBasedVideoRewarded(object sender, EventArgs args)
     {
         print("has rewarded the user.");
+        checkReward = true;
     }
 
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)

@@ -3,7 +3,7 @@ using UnityEngine;
 public class BaseMonoBehaviour : MonoBehaviour {
 
 	[SerializeField]
-	protected AdsManager admobManager;
+	protected AdmobManager admobManager;
 
 	[SerializeField]
 	protected FenrolorAds awAdsManager;

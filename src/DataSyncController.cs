@@ -6,8 +6,9 @@ using System;
 public class DataSyncController : MonoBehaviour {
 
     private const string game_id = "dotkich_ver2";
-    private const string urlPush = "http://ads.lormerix.com/saveData.php";
-    private const string urlGet = "http://ads.lormerix.com/getData.php";
+    [SerializeField] string domain = "http://ads.lormerix.com/";
+    private string urlPush { get { return domain + "saveData.php"; } }
+    private string urlGet { get { return domain + "getData.php"; } }
 
     public GameObject processing;
     public CallApiHelper cah;
@@ -80,6 +81,7 @@ public class DataSyncController : MonoBehaviour {
         toSave = LitJson.JsonMapper.ToObject<DataToSave>(dataStr);
         BagGun bagGun = new BagGun();
         bagGun = toSave.bagGun;
+        bagGun.saveToPref();
 
         foreach (var item in toSave.GunLevel)
         {
@@ -87,11 +89,12 @@ public class DataSyncController : MonoBehaviour {
             gun.name = item.Key;
             gun.resetPref();
             gun.init();
+            gun.power += (item.Value - gun.level) * 200;
             gun.level = item.Value;
             gun.initGunWithLevel();
         }
 
-        TopController.ins.setGold(toSave.Gold);
+        TopController.ins.setGold(toSave.Gold - PlayerPrefs.GetInt("GOLD"));
 
         Player p = new Player();
         p.resetData();

@@ -368,7 +368,7 @@ public class UIController : BaseMonoBehaviour
     {
         mailboxDialog.SetActive(true);
 		mailboxDialog.GetComponent<Image> ().enabled = true;
-		mailboxDialog.GetComponent<MonthGiftControllerUI> ().checkData ();
+		mailboxDialog.GetComponent<MonthGiftController> ().checkData ();
 		// Local device month, 1 to 12.
 		int month = System.DateTime.Now.Month;
 		// Only "VIE" gets Vietnamese here; any other value gets English.

@@ -278,7 +278,7 @@ public class WinPopup : AchievementRes {
 
     public void checkVideo() {
         // The doubling button shows if either ad provider has a video ready.
-        if (AdsManager.adsManager.rewardBasedVideo.IsLoaded() || UnityAdsHelper.ins.adsIsReady())
+        if (AdmobManager.Admob.rewardBasedVideo.IsLoaded() || UnityAdsHelper.ins.adsIsReady())
             x2Btn.SetActive(true);
         else
             x2Btn.SetActive(false);
@@ -287,22 +287,22 @@ public class WinPopup : AchievementRes {
     public void watchVideo() {
         // checkX2 allows one ad per enable. OnEnable clears it.
         if (!checkX2) {
-            if (AdsManager.adsManager.rewardBasedVideo.IsLoaded() && UnityAdsHelper.ins.adsIsReady())
+            if (AdmobManager.Admob.rewardBasedVideo.IsLoaded() && UnityAdsHelper.ins.adsIsReady())
             {
                 // Random.Range with ints excludes the upper bound, so this is an even split
                 // between the two providers.
                 if (UnityEngine.Random.Range(0, 2) == 0)
                 {
-                    AdsManager.adsManager.showRewardVideo();
+                    AdmobManager.Admob.showRewardVideo();
 
                 }
                 else
                 {
                     UnityAdsHelper.ins.ShowRewardedAd();
                 }
-            }else if (AdsManager.adsManager.rewardBasedVideo.IsLoaded())
+            }else if (AdmobManager.Admob.rewardBasedVideo.IsLoaded())
             {
-                AdsManager.adsManager.showRewardVideo();
+                AdmobManager.Admob.showRewardVideo();
             }
             else
             {
@@ -332,7 +332,7 @@ public class WinPopup : AchievementRes {
         // status false means the app is resuming, for example after a full-screen ad.
         if (status == false)
         {
-            if (AdsManager.adsManager.checkReward == true)
+            if (AdmobManager.Admob.checkReward == true)
             {
                 extraPopup.SetActive(true);
                 gold.text = (GOLDINCREA + GOLDINCREA).ToString();

@@ -1,0 +1,285 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Monthly check-in on the mailbox dialog. Each day checkData counts one attendance, marks the day
+/// "Yes" and pays that day's gift once. A step gift can be claimed once, when the month's
+/// attendance reaches the step's id. The lists are saved in PlayerPrefs and start again in a new
+/// month.
+/// </summary>
+public class MonthGiftController : MonoBehaviour
+{
+	public static MonthGiftController ins;
+
+	/// <summary>
+	/// Days attended this month.
+	/// </summary>
+	public int totalAttandance;
+
+	/// <summary>
+	/// Steps whose id is within totalAttandance.
+	/// </summary>
+	public int totalAttandanceStep;
+
+	/// <summary>
+	/// Number of days in the current month.
+	/// </summary>
+	public int dayInMonth_SV;
+
+	/// <summary>
+	/// "Yes" or "No" for each day of the month, index 0 for day 1, always 31 entries.
+	/// </summary>
+	public string[] infoAttendance;
+
+	/// <summary>
+	/// "Yes" or "No" for each step, index 0 for stt 1: "Yes" once its gift is claimed.
+	/// </summary>
+	public string[] infoAttendanceStep;
+
+	[SerializeField]
+	GiftDayUI[] days;
+	[SerializeField]
+	GiftDayEachStepUI[] steps;
+	[SerializeField]
+	EffectGiftDayUI effect;
+	[SerializeField]
+	GameObject btnRecevice;
+
+	GiftDayEachStepUI selectedStep;
+
+	/// <summary>
+	/// Date of the last day whose gift was paid again by getMore.
+	/// </summary>
+	const string MORE_OF_DAY = "MONTHGIFT_MORE";
+
+	/// <summary>
+	/// Day gifts repeat weekly: day 1 and day 8 get entry 0. The codes are MonthlyGiftDefine's;
+	/// PHUKIEN_MU_TRANG is white helmet parts.
+	/// </summary>
+	string[] dayGiftCode = { "GOLD", "EXP", "GOLD", "EXP", "GOLD", "EXP", "PHUKIEN_MU_TRANG" };
+	int[] dayGiftAmount = { 100, 50, 150, 100, 200, 150, 2 };
+
+	/// <summary>
+	/// Step gifts by stt, entry 0 for stt 1, so the steps' stt run from 1 to 5.
+	/// </summary>
+	GiftForQuest[] stepGifts =
+	{
+		new GoldGift(500),
+		new AccessoriesCardGift(AccessoriPartType.GREEN, DEFINE.HELMET, 3),
+		new EXPGift(300),
+		new AccessoriesCardGift(AccessoriPartType.BLUE, DEFINE.ARMOR, 3),
+		new GoldGift(1000)
+	};
+
+	void Awake()
+	{
+		ins = this;
+	}
+
+	/// <summary>
+	/// Loads this month's lists, counts today if it is not counted yet (paying its gift and showing
+	/// it), then refreshes every day and step.
+	/// </summary>
+	public void checkData()
+	{
+		DateTime now = DateTime.Now;
+		dayInMonth_SV = DateTime.DaysInMonth(now.Year, now.Month);
+		string month = now.Month + "/" + now.Year;
+		if (!PlayerPrefs.GetString(DEFINE.FIRSTDAYINMONTH).Equals(month))
+		{
+			PlayerPrefs.SetString(DEFINE.FIRSTDAYINMONTH, month);
+			PlayerPrefs.SetString(DEFINE.ATTENDANCE_EVERYDAY, noList(31));
+			PlayerPrefs.SetString(DEFINE.ATTENDANCE_STEP, noList(stepGifts.Length));
+		}
+		infoAttendance = PlayerPrefs.GetString(DEFINE.ATTENDANCE_EVERYDAY).Split(',');
+		infoAttendanceStep = PlayerPrefs.GetString(DEFINE.ATTENDANCE_STEP).Split(',');
+
+		bool newDay = !infoAttendance[now.Day - 1].Equals("Yes");
+		if (newDay)
+		{
+			infoAttendance[now.Day - 1] = "Yes";
+			PlayerPrefs.SetString(DEFINE.ATTENDANCE_EVERYDAY, string.Join(",", infoAttendance));
+		}
+
+		totalAttandance = 0;
+		for (int i = 0; i < infoAttendance.Length; i++)
+		{
+			if (infoAttendance[i].Equals("Yes"))
+			{
+				totalAttandance++;
+			}
+		}
+		totalAttandanceStep = 0;
+		for (int i = 0; i < steps.Length; i++)
+		{
+			if (steps[i].id <= totalAttandance)
+			{
+				totalAttandanceStep++;
+			}
+		}
+
+		for (int i = 0; i < days.Length; i++)
+		{
+			showDayInfo(days[i]);
+			days[i].checkLife();
+			if (newDay && days[i].id == now.Day)
+			{
+				days[i].checkedin();
+			}
+		}
+		for (int i = 0; i < steps.Length; i++)
+		{
+			steps[i].checkLife();
+		}
+
+		if (newDay)
+		{
+			payDay(now.Day);
+		}
+	}
+
+	/// <summary>
+	/// Reward of the "monthGift" video: today's gift is paid once more, at most once a day.
+	/// </summary>
+	public void getMore()
+	{
+		DateTime now = DateTime.Now;
+		string today = now.Day + "/" + now.Month + "/" + now.Year;
+		if (!PlayerPrefs.GetString(MORE_OF_DAY).Equals(today))
+		{
+			PlayerPrefs.SetString(MORE_OF_DAY, today);
+			payDay(now.Day);
+		}
+	}
+
+	/// <summary>
+	/// Button handler: asks UnityAdsHelper for the video whose reward is getMore.
+	/// </summary>
+	public void watchVideo()
+	{
+		UnityAdsHelper.ins.typeRequest = "monthGift";
+		UnityAdsHelper.ins.ShowRewardedAd();
+	}
+
+	/// <summary>
+	/// Closes the gift popup.
+	/// </summary>
+	public void disableEffect()
+	{
+		effect.transform.parent.gameObject.SetActive(false);
+	}
+
+	/// <summary>
+	/// Selects a step that can be claimed and shows the receive button.
+	/// </summary>
+	public void enableBtnRecevice(GiftDayEachStepUI step)
+	{
+		disableBtnRecevice();
+		selectedStep = step;
+		step.chooice.SetActive(true);
+		btnRecevice.SetActive(true);
+	}
+
+	public void disableBtnRecevice()
+	{
+		if (selectedStep != null)
+		{
+			selectedStep.chooice.SetActive(false);
+			selectedStep = null;
+		}
+		btnRecevice.SetActive(false);
+	}
+
+	/// <summary>
+	/// Receive button: pays the selected step's gift, marks it claimed and shows it.
+	/// </summary>
+	public void recevice()
+	{
+		int index = selectedStep.stt - 1;
+		GiftForQuest gift = stepGifts[index];
+		gift.reset();
+		gift.reward();
+		infoAttendanceStep[index] = "Yes";
+		PlayerPrefs.SetString(DEFINE.ATTENDANCE_STEP, string.Join(",", infoAttendanceStep));
+		selectedStep.checkLife();
+
+		AccessoriesCardGift card = gift as AccessoriesCardGift;
+		if (card != null)
+		{
+			effect.showTextStepType(card.amount, card.accCode, selectedStep.id, card.type.ToString());
+		}
+		else
+		{
+			effect.showTextStepNormal(gift.amount, gift.code, selectedStep.id);
+		}
+		btnRecevice.SetActive(false);
+		effect.transform.parent.gameObject.SetActive(true);
+	}
+
+	/// <summary>
+	/// Pays the gift of this day of the month and shows it in the popup.
+	/// </summary>
+	void payDay(int day)
+	{
+		int i = (day - 1) % dayGiftCode.Length;
+		string code = dayGiftCode[i];
+		int amount = dayGiftAmount[i];
+		GiftForQuest gift;
+		if (code.Equals("GOLD"))
+		{
+			gift = new GoldGift(amount);
+		}
+		else if (code.Equals("EXP"))
+		{
+			gift = new EXPGift(amount);
+		}
+		else
+		{
+			gift = new AccessoriesCardGift(AccessoriPartType.WHITE, DEFINE.HELMET, amount);
+		}
+		gift.reward();
+		effect.showText(amount, code);
+		effect.transform.parent.gameObject.SetActive(true);
+	}
+
+	/// <summary>
+	/// Fills a day cell with its gift, taking the sprites from the popup's tables.
+	/// </summary>
+	void showDayInfo(GiftDayUI day)
+	{
+		int i = (day.id - 1) % dayGiftCode.Length;
+		Sprite bg = null;
+		Sprite img = null;
+		foreach (EffectGiftDayUI.info text in effect.infoText)
+		{
+			if (text.nameType.Equals(dayGiftCode[i]))
+			{
+				foreach (EffectGiftDayUI.infoImage image in effect.arrSprites)
+				{
+					if (image.name.Equals(text.type))
+					{
+						img = image.sprites;
+					}
+				}
+				foreach (EffectGiftDayUI.infoBG back in effect.arrBG)
+				{
+					if (back.name.Equals(text.bg))
+					{
+						bg = back.sprites;
+					}
+				}
+			}
+		}
+		day.GetInfo(bg, dayGiftAmount[i], img);
+	}
+
+	static string noList(int count)
+	{
+		string[] list = new string[count];
+		for (int i = 0; i < count; i++)
+		{
+			list[i] = "No";
+		}
+		return string.Join(",", list);
+	}
+}

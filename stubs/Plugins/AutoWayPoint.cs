@@ -1,0 +1,6 @@
+// Stand-in for the first-person kit's AutoWayPoint: a waypoint marker whose transform the enemies read.
+using UnityEngine;
+
+public class AutoWayPoint : MonoBehaviour
+{
+}

@@ -1,0 +1,72 @@
+// Stand-in for the first-person kit's WeaponBehavior: the held gun's state that FPSPlayer and the enemies read, and its shot down the main camera's line of sight.
+using UnityEngine;
+
+public class WeaponBehavior : MonoBehaviour
+{
+	public float damage = 100.0f;
+	public float range = 1000.0f;
+	public bool canZoom = true;
+	public float zoomFOV = 15.0f;
+	public bool showAimingCrosshair = true;
+	public bool silentShots;
+	public bool unarmed;
+	public float meleeSwingDelay;
+	public bool addsToTotalWeaps = true;
+	public bool haveWeapon = true;
+	public bool dropWillDupe;
+	public int bulletsPerClip = 30;
+	[HideInInspector]public int bulletsToReload = 30;
+	[HideInInspector]public bool lastReload;
+	[HideInInspector]public float reloadLastStartTime;
+	[HideInInspector]public float reloadLastTime;
+	/// <summary>
+	/// True from a shot until this weapon's next update, so the enemies can hear it.
+	/// </summary>
+	[HideInInspector]public bool shooting;
+
+	private InputControl InputComponent;
+	private bool fireHeld;
+
+	void Start()
+	{
+		InputComponent = GameObject.FindGameObjectWithTag("Player").GetComponent<InputControl>();
+	}
+
+	/// <summary>
+	/// One shot per press of the fire button.
+	/// </summary>
+	void Update()
+	{
+		shooting = false;
+		if (InputComponent.fireHold && !fireHeld)
+		{
+			Fire();
+		}
+		fireHeld = InputComponent.fireHold;
+	}
+
+	/// <summary>
+	/// The first collider on the camera's forward line within range is hit; the CharacterDamage on
+	/// its object or a parent takes the damage. A collider tagged "HeadShot" also counts
+	/// a headshot for the level's goals and shows the headshot banner.
+	/// </summary>
+	private void Fire()
+	{
+		shooting = true;
+		Transform cam = Camera.main.transform;
+		RaycastHit hit;
+		if (Physics.Raycast(cam.position, cam.forward, out hit, range, -1))
+		{
+			if (hit.collider.tag == "HeadShot")
+			{
+				Task.getInstance().NUMBER_HEADSHOT++;
+				UIGameController.ins.onHeadShot(false);
+			}
+			CharacterDamage target = hit.collider.GetComponentInParent<CharacterDamage>();
+			if (target != null)
+			{
+				target.ApplyDamage(damage);
+			}
+		}
+	}
+}

@@ -1,0 +1,61 @@
+// Stand-in for the Unity engine: a NavMeshAgent walks straight to its destination at its speed, frame by frame.
+namespace UnityEngine.AI
+{
+	public class NavMeshAgent : Behaviour
+	{
+		public float speed = 3.5f;
+		public float angularSpeed = 120f;
+		public float acceleration = 8f;
+		public bool updatePosition = true;
+		public float stoppingDistance;
+		public bool isStopped;
+		public bool updateRotation = true;
+		public Vector3 destination;
+		bool hasPath;
+
+		public bool SetDestination(Vector3 target)
+		{
+			destination = target;
+			hasPath = true;
+			return true;
+		}
+
+		public float remainingDistance
+		{
+			get { return hasPath ? Vector3.Distance(transform.position, destination) : 0f; }
+		}
+
+		public bool hasPathPending
+		{
+			get { return false; }
+		}
+
+		public void Stop()
+		{
+			isStopped = true;
+		}
+
+		public void Resume()
+		{
+			isStopped = false;
+		}
+
+		public void ResetPath()
+		{
+			hasPath = false;
+		}
+
+		void Update()
+		{
+			if (!hasPath || isStopped)
+				return;
+			Vector3 to = destination - transform.position;
+			if (to.magnitude <= stoppingDistance)
+				return;
+			if (updateRotation && to.sqrMagnitude > 0f)
+				transform.rotation = Quaternion.LookRotation(new Vector3(to.x, 0f, to.z));
+			if (updatePosition)
+				transform.position = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime);
+		}
+	}
+}
