@@ -192,7 +192,7 @@ namespace UnityEngine
 		{
 			this.name = name;
 			asset = Engine.buildingAsset;
-			transform = new Transform();
+			transform = new RectTransform();
 			Attach(transform);
 			Engine.Register(this);
 		}

@@ -1,0 +1,99 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+	/// <summary>
+	/// The build list, each scene built in code with plain placeholder objects. Each part of the
+	/// menu is added by its own method, once before the fields are filled and once after.
+	/// </summary>
+	public static partial class Scenes
+	{
+		/// <summary>The address of the server stand-in, for the scripts that call a server.</summary>
+		public static string server = Environment.GetEnvironmentVariable("GAME_SERVER") ?? "http://127.0.0.1:8080/";
+
+		public static void Register()
+		{
+			Engine.RegisterScene(0, "Menu", BuildMenu);
+			Engine.RegisterScene(1, "OldMenu", () => BuildOldMenu());
+			for (int m = 1; m <= 4; m++)
+			{
+				int map = m;
+				Engine.RegisterScene(m + 1, "MAP" + m, () => BuildLevel(map));
+			}
+			RegisterLevelPrefabs();
+		}
+
+		static partial void BuildOldMenu();
+		static partial void BuildLevel(int map);
+		static partial void RegisterLevelPrefabs();
+		static partial void GunScreens(Builder b, bool filled);
+		static partial void AccessoryScreens(Builder b, bool filled);
+		static partial void MapScreens(Builder b, bool filled);
+		static partial void GiftScreens(Builder b, bool filled);
+		static partial void ServiceParts(Builder b, bool filled);
+
+		/// <summary>The screens that UIController shows and hides; only home is shown at the start.</summary>
+		public static readonly string[] menuScreens =
+		{
+			"home", "selectMap", "raTran", "shop", "selectGun", "main", "botOfRatran", "playerInfo", "gunUpgrade",
+			"gunUpgradeObj", "gunPreviewObj", "hero3D", "accessories", "shopAccess", "monthGift", "loading",
+			"settingDialog", "mailboxDialog", "freeGoldDialog", "notEnoughtMoney", "loadingFake"
+		};
+
+		static void BuildMenu()
+		{
+			Builder b = new Builder();
+			b.Add("FirstSetting", typeof(FirstSetting));
+			b.Add("TopController", typeof(TopController));
+			b.Add("BGSoundHelper", typeof(AudioSource), typeof(BGSoundHelper));
+			b.lengths["BGMusic"] = 3;
+			b.lengths["arrImgTab"] = 3;
+			b.lengths["arrTabTop"] = 3;
+			UIController ui = b.Add<UIController>("UIController");
+			foreach (string screen in menuScreens)
+				b.Add(screen);
+			b.Add("loading").AddComponent<LoadingHelper>();
+			TalkingController talk = b.Add<TalkingController>("talking");
+			Builder.Set(talk, "LIST_TALK", Story(DEFINE.TALK_DESEN.Keys));
+			Builder.Set(talk, "LIST_TALK1", Story(DEFINE.TALK_DESEN1.Keys));
+			Builder.Set(talk, "LIST_TALK2", Story(DEFINE.TALK_DESEN2.Keys));
+			Builder.Set(talk, "LIST_TALK3", Story(DEFINE.TALK_DESEN3.Keys));
+			SetupLanguage language = b.Add<SetupLanguage>("SetupLanguage");
+			language.LABEL = new[]
+			{
+				Label(b, language, "txtPlay", "CHƠI", "PLAY"),
+				Label(b, language, "txtShop", "CỬA HÀNG", "SHOP")
+			};
+			GunScreens(b, false);
+			AccessoryScreens(b, false);
+			MapScreens(b, false);
+			GiftScreens(b, false);
+			ServiceParts(b, false);
+			b.Fill();
+			foreach (string screen in menuScreens.Where(s => s != "home"))
+				GameObject.Find(screen)?.SetActive(false);
+			foreach (GameObject go in Builder.Get<GameObject[]>(ui, "arrTabTop"))
+				go.SetActive(false);
+			GameObject.Find("talking").SetActive(false);
+			GunScreens(b, true);
+			AccessoryScreens(b, true);
+			MapScreens(b, true);
+			GiftScreens(b, true);
+			ServiceParts(b, true);
+		}
+
+		/// <summary>A conversation of the story: its lines alternate between the commander and Charlie.</summary>
+		static TalkingStep[] Story(System.Collections.Generic.IEnumerable<int> ids)
+		{
+			return ids.Select(id => new TalkingStep { id = id, leftPerson = id % 2 == 0 }).ToArray();
+		}
+
+		static SetupLanguage.Lang Label(Builder b, SetupLanguage owner, string name, string vn, string en)
+		{
+			return new SetupLanguage.Lang { label = b.Add<Text>(name, owner.gameObject), vnString = vn, enString = en };
+		}
+	}
+}

@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Starts the game the way the host does, on fresh PlayerPrefs, and runs host commands,
+	/// returning what they printed.
+	/// </summary>
+	public static class Play
+	{
+		public static string Start(string scene = "0", Action before = null)
+		{
+			Engine.Reset();
+			Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json"));
+			PlayerPrefs.Load();
+			LoadingHelper.loadHome = LoadingHelper.restartGame = LoadingHelper.restartToRaTran = false;
+			LoadingHelper.upgradeHERO = LoadingHelper.upgradeGUN = false;
+			if (before != null)
+				before();
+			return Capture(() =>
+			{
+				Host.Scenes.Register();
+				Engine.LoadScene(scene);
+				Engine.Frames(2);
+			});
+		}
+
+		/// <summary>Runs host command lines, one after another.</summary>
+		public static string Do(params string[] lines)
+		{
+			return Capture(() =>
+			{
+				foreach (string line in lines)
+					Host.Program.Run(line);
+			});
+		}
+
+		public static string Capture(Action action)
+		{
+			TextWriter old = Console.Out;
+			StringWriter w = new StringWriter();
+			Console.SetOut(w);
+			try
+			{
+				action();
+			}
+			finally
+			{
+				Console.SetOut(old);
+			}
+			return w.ToString();
+		}
+
+		public static GameObject Find(string name)
+		{
+			return GameObject.Find(name);
+		}
+
+		public static T Get<T>() where T : UnityEngine.Object
+		{
+			return UnityEngine.Object.FindObjectOfType<T>();
+		}
+	}
+}
