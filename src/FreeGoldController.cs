@@ -13,23 +13,11 @@ public class FreeGoldController : MonoBehaviour
 	public Text notEnought;
 
 	/// <summary>
-	/// Button handler. With no video ready, nothing is shown and notEnought says so.
+	/// Button handler: asks UnityAdsHelper for the video whose reward is the free gold.
 	/// </summary>
 	public void watchVideo()
 	{
-		if (UnityAdsHelper.ins.adsIsReady())
-		{
-			UnityAdsHelper.ins.freeGoldCtl = this;
-			UnityAdsHelper.ins.typeRequest = "freeGold";
-			UnityAdsHelper.ins.ShowRewardedAd();
-		}
-		else if (PlayerPrefs.GetString("LANGUAGE").Equals("VIE"))
-		{
-			notEnought.text = "Chưa có video, hãy thử lại sau";
-		}
-		else
-		{
-			notEnought.text = "No video yet, try again later";
-		}
+		UnityAdsHelper.ins.typeRequest = "freeGold";
+		UnityAdsHelper.ins.ShowRewardedAd();
 	}
 }

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The level scene's screens: it builds the level that LoadingHelper loaded, shows the win and lose
-/// popups, and its buttons leave the level through the loading panel. The LoadingHelper flags
-/// they set are read by LoadingHelper.Start and, back in the menu, by UIController.Start.
+/// The level scene's screens: it builds the level that LoadingHelper loaded, shows the win, lose
+/// and pause popups, and its buttons leave the level through the loading panel. The LoadingHelper
+/// flags they set are read by LoadingHelper.Start and, back in the menu, by UIController.Start.
 /// </summary>
 public class GUIInGame : MonoBehaviour
 {
@@ -12,6 +12,8 @@ public class GUIInGame : MonoBehaviour
 	public GameObject winPopup;
 	public GameObject losePopup;
 	public GameObject loading;
+	public GameObject pausePopup;
+	public PauseManager pauseManager;
 
 	void Awake()
 	{
@@ -20,16 +22,25 @@ public class GUIInGame : MonoBehaviour
 
 	/// <summary>
 	/// Called by FPSPlayer.OnEnable, possibly before this Awake, so it also sets GUIGame. The copy
-	/// holds GamePlay, tagged "GamePlay".
+	/// holds GamePlay, tagged "GamePlay". The level's objectives count from here.
 	/// </summary>
 	public void CreatGame()
 	{
 		GUIGame = this;
+		Task.getInstance().resetTasks();
 		Instantiate(LoadingHelper.aiToInstantiate);
 	}
 
+	/// <summary>
+	/// Every enemy is down: the objectives read at the match end get their values (HP left in
+	/// percent, time in seconds) before WinPopup checks them.
+	/// </summary>
 	public void ShowWIN()
 	{
+		FPSPlayer player = GameObject.FindGameObjectWithTag("Player").GetComponent<FPSPlayer>();
+		Task.getInstance().IS_KILL_ALL = true;
+		Task.getInstance().LEFT_HP = player.hitPoints * 100 / player.maximumHitPoints;
+		Task.getInstance().MATCH_TIME = (int)Time.timeSinceLevelLoad;
 		winPopup.SetActive(true);
 	}
 
@@ -40,6 +51,24 @@ public class GUIInGame : MonoBehaviour
 	public void ShowLOST()
 	{
 		losePopup.SetActive(true);
+	}
+
+	/// <summary>
+	/// Shows the pause dialog and plays its animation; once it has played, PauseManager marks the
+	/// objectives met so far and stops the time.
+	/// </summary>
+	public void Pause()
+	{
+		pausePopup.SetActive(true);
+		pauseManager.animationController(false);
+		pauseManager.onAnimationPauseFinished();
+	}
+
+	public void Resume()
+	{
+		pauseManager.animationController(true);
+		pausePopup.SetActive(false);
+		Time.timeScale = 1;
 	}
 
 	/// <summary>

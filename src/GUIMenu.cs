@@ -68,10 +68,10 @@ public class GUIMenu : MonoBehaviour {
 			PlayerPrefs.SetInt("GameLevel", 0);
 			PlayerPrefs.SetInt("Mis",0);
 			PlayerPrefs.SetFloat("VolumeGame",1);
-			PlayerPrefs.SetInt("AWP",1);
+			PlayerPrefs.SetInt("AWP_unlock",1);
 			PlayerPrefs.SetInt("LastDay",System.DateTime.Now.Day);
-			PlayerPrefs.SetInt("ANACONDA",1);
-			PlayerPrefs.SetInt("XM8",1);
+			PlayerPrefs.SetInt("ANACONDA_unlock",1);
+			PlayerPrefs.SetInt("XM8_unlock",1);
 			PlayerPrefs.Save();
 		}
 		if(FindObjectOfType<AudioSource>()){

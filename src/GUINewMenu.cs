@@ -95,9 +95,9 @@ public class GUINewMenu : MonoBehaviour
 
 	private void Start()
 	{
-		// This runs on first launch only. Only HasKey is tested, so the stored value of
-		// FirstSetting does not matter. It seeds 1500 gold and the three starting guns.
-		if (!PlayerPrefs.HasKey("FirstSetting"))
+		// This runs on first launch only: map 1's progress is not set yet (GUIMenu, in the same
+		// scene, may already have set FirstSetting). It seeds 1500 gold and the three starting guns.
+		if (!PlayerPrefs.HasKey("GameLevelMap1"))
 		{
 			PlayerPrefs.SetInt("GOLD", 1500);
 			PlayerPrefs.SetInt("Cash", 0);
@@ -112,9 +112,9 @@ public class GUINewMenu : MonoBehaviour
 			PlayerPrefs.SetInt("GameLevel", 0);
 			PlayerPrefs.SetInt("GameLevelMap1", 1);
 			PlayerPrefs.SetFloat("VolumeGame", 1f);
-			PlayerPrefs.SetInt("AWP", 1);
-			PlayerPrefs.SetInt("ANACONDA", 1);
-			PlayerPrefs.SetInt("M16", 1);
+			PlayerPrefs.SetInt("AWP_unlock", 1);
+			PlayerPrefs.SetInt("ANACONDA_unlock", 1);
+			PlayerPrefs.SetInt("M16_unlock", 1);
 			PlayerPrefs.Save();
 		}
 		// The saved volume goes only to the first AudioSource found in the scene.

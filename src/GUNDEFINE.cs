@@ -9,8 +9,8 @@ using System.Collections.Generic;
 /// </summary>
 public class GUNDEFINE : MonoBehaviour {	
 	/// <summary>
-	/// Lookups go by this key, not by the JSON 'name'. For SCAR the key is "SCAR" but the name is
-	/// 'SCAR LIGHT'. The indexer throws KeyNotFoundException for a key that is not listed. Keys are
+	/// Lookups go by this key, and each gun's JSON 'name' equals its key, since saves and damage
+	/// tables are found by the name. The indexer throws KeyNotFoundException for an unlisted key. Keys are
 	/// case-sensitive.
 	/// </summary>
 	public static Dictionary<string, string> INFO_GUN = new Dictionary<string, string>(){
@@ -130,10 +130,10 @@ public class GUNDEFINE : MonoBehaviour {
               'maxDame':518
 	}";
 	/// <summary>
-	/// 'name' differs from the dictionary key "SCAR". Text shown from 'name' reads 'SCAR LIGHT'.
+	/// 'name' equals the dictionary key "SCAR", so the gun's save and damage table are found by it.
 	/// </summary>
 	public const string SCAR =  @"{
-			  'name': 'SCAR LIGHT',
+			  'name': 'SCAR',
 			  'damage': 21,
 			  'power':100,
 			  'level':1,
@@ -417,7 +417,7 @@ public class GUNDEFINE : MonoBehaviour {
 	};
 	/// <summary>
 	/// Keys 1 to 70. The last value, 175, is SCAR's 'maxDame'. This table is reached through the
-	/// key "SCAR", not through the name 'SCAR LIGHT'.
+	/// name "SCAR".
 	/// </summary>
 	public static Dictionary<int, int> DAME_SCAR = new Dictionary<int, int>(){
 		{1, 21},

@@ -93,8 +93,8 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 				btnBackInfo.SetActive (true);
 				
 				
-				// On a first run the equipped machine gun is an empty string. No preview or
-				// selection marker matches it, so all of them are hidden.
+				// On a first run the equipped machine gun is an empty string, which names no
+				// gun, so the equipped sniper is shown instead.
 				EquipGun equipGun = new EquipGun();
 				equipGun.init ();
 				// The tab transforms must be cached before onInfoDefault scales them.
@@ -102,7 +102,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 				_tfDetails = TabDetails.transform;
 				
 				onInfoDefault ();
-				selectGUN(equipGun.machineGun);
+				selectGUN(equipGun.machineGun.Equals(string.Empty) ? equipGun.sniperGun : equipGun.machineGun);
 				
 				
 		}

@@ -48,13 +48,8 @@ public class MonthGiftController : MonoBehaviour
 	GiftDayEachStepUI selectedStep;
 
 	/// <summary>
-	/// Date of the last day whose gift was paid again by getMore.
-	/// </summary>
-	const string MORE_OF_DAY = "MONTHGIFT_MORE";
-
-	/// <summary>
-	/// Day gifts repeat weekly: day 1 and day 8 get entry 0. The codes are MonthlyGiftDefine's;
-	/// PHUKIEN_MU_TRANG is white helmet parts.
+	/// Day gifts repeat weekly: day 1 and day 8 get entry 0. The codes are MonthlyGiftDefine's; the
+	/// game has no diamonds, so no day gives DINAMON. The amounts are plain values.
 	/// </summary>
 	string[] dayGiftCode = { "GOLD", "EXP", "GOLD", "EXP", "GOLD", "EXP", "PHUKIEN_MU_TRANG" };
 	int[] dayGiftAmount = { 100, 50, 150, 100, 200, 150, 2 };
@@ -62,14 +57,8 @@ public class MonthGiftController : MonoBehaviour
 	/// <summary>
 	/// Step gifts by stt, entry 0 for stt 1, so the steps' stt run from 1 to 5.
 	/// </summary>
-	GiftForQuest[] stepGifts =
-	{
-		new GoldGift(500),
-		new AccessoriesCardGift(AccessoriPartType.GREEN, DEFINE.HELMET, 3),
-		new EXPGift(300),
-		new AccessoriesCardGift(AccessoriPartType.BLUE, DEFINE.ARMOR, 3),
-		new GoldGift(1000)
-	};
+	string[] stepGiftCode = { "GOLD", "EXP", "PHUKIEN_MU_TRANG", "GOLD", "PHUKIEN_MU_TRANG" };
+	int[] stepGiftAmount = { 500, 300, 3, 1000, 5 };
 
 	void Awake()
 	{
@@ -89,7 +78,7 @@ public class MonthGiftController : MonoBehaviour
 		{
 			PlayerPrefs.SetString(DEFINE.FIRSTDAYINMONTH, month);
 			PlayerPrefs.SetString(DEFINE.ATTENDANCE_EVERYDAY, noList(31));
-			PlayerPrefs.SetString(DEFINE.ATTENDANCE_STEP, noList(stepGifts.Length));
+			PlayerPrefs.SetString(DEFINE.ATTENDANCE_STEP, noList(stepGiftCode.Length));
 		}
 		infoAttendance = PlayerPrefs.GetString(DEFINE.ATTENDANCE_EVERYDAY).Split(',');
 		infoAttendanceStep = PlayerPrefs.GetString(DEFINE.ATTENDANCE_STEP).Split(',');
@@ -139,17 +128,11 @@ public class MonthGiftController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Reward of the "monthGift" video: today's gift is paid once more, at most once a day.
+	/// Reward of the "monthGift" video: today's gift is paid once more.
 	/// </summary>
 	public void getMore()
 	{
-		DateTime now = DateTime.Now;
-		string today = now.Day + "/" + now.Month + "/" + now.Year;
-		if (!PlayerPrefs.GetString(MORE_OF_DAY).Equals(today))
-		{
-			PlayerPrefs.SetString(MORE_OF_DAY, today);
-			payDay(now.Day);
-		}
+		payDay(DateTime.Now.Day);
 	}
 
 	/// <summary>
@@ -196,21 +179,20 @@ public class MonthGiftController : MonoBehaviour
 	public void recevice()
 	{
 		int index = selectedStep.stt - 1;
-		GiftForQuest gift = stepGifts[index];
-		gift.reset();
-		gift.reward();
+		string code = stepGiftCode[index];
+		int amount = stepGiftAmount[index];
+		gift(code, amount).reward();
 		infoAttendanceStep[index] = "Yes";
 		PlayerPrefs.SetString(DEFINE.ATTENDANCE_STEP, string.Join(",", infoAttendanceStep));
 		selectedStep.checkLife();
 
-		AccessoriesCardGift card = gift as AccessoriesCardGift;
-		if (card != null)
+		if (code.Equals("PHUKIEN_MU_TRANG"))
 		{
-			effect.showTextStepType(card.amount, card.accCode, selectedStep.id, card.type.ToString());
+			effect.showTextStepType(amount, code, selectedStep.id, AccessoriPartType.WHITE.ToString());
 		}
 		else
 		{
-			effect.showTextStepNormal(gift.amount, gift.code, selectedStep.id);
+			effect.showTextStepNormal(amount, code, selectedStep.id);
 		}
 		btnRecevice.SetActive(false);
 		effect.transform.parent.gameObject.SetActive(true);
@@ -222,24 +204,25 @@ public class MonthGiftController : MonoBehaviour
 	void payDay(int day)
 	{
 		int i = (day - 1) % dayGiftCode.Length;
-		string code = dayGiftCode[i];
-		int amount = dayGiftAmount[i];
-		GiftForQuest gift;
+		gift(dayGiftCode[i], dayGiftAmount[i]).reward();
+		effect.showText(dayGiftAmount[i], dayGiftCode[i]);
+		effect.transform.parent.gameObject.SetActive(true);
+	}
+
+	/// <summary>
+	/// The gift of a MonthlyGiftDefine code: PHUKIEN_MU_TRANG is white helmet parts.
+	/// </summary>
+	static GiftForQuest gift(string code, int amount)
+	{
 		if (code.Equals("GOLD"))
 		{
-			gift = new GoldGift(amount);
+			return new GoldGift(amount);
 		}
-		else if (code.Equals("EXP"))
+		if (code.Equals("EXP"))
 		{
-			gift = new EXPGift(amount);
+			return new EXPGift(amount);
 		}
-		else
-		{
-			gift = new AccessoriesCardGift(AccessoriPartType.WHITE, DEFINE.HELMET, amount);
-		}
-		gift.reward();
-		effect.showText(amount, code);
-		effect.transform.parent.gameObject.SetActive(true);
+		return new AccessoriesCardGift(AccessoriPartType.WHITE, DEFINE.HELMET, amount);
 	}
 
 	/// <summary>

@@ -81,7 +81,7 @@ public class PlayerInfoControllerUI : MonoBehaviour {
 
     public void checkNotifi(bool isReset) {
         if (isReset) {
-            wrapper.reset();
+            wrapper = new AccessoriesWrapper();
         }
         helmetNotifi.SetActive(wrapper.D["HELMET"].canUpgarde());
         coatNotifi.SetActive(wrapper.D["COAT"].canUpgarde());
@@ -117,7 +117,7 @@ public class PlayerInfoControllerUI : MonoBehaviour {
         txtNameMachine.text = eg.machineGun;
 
         checkGun(eg.sniperGun, txtFirePowSniper);
-        checkGun(eg.machineGun, txtFirePowMachine);
+        if (!eg.machineGun.Equals(string.Empty)) checkGun(eg.machineGun, txtFirePowMachine);
 
         UpdateInfo();
     }

@@ -334,6 +334,8 @@ public class WinPopup : AchievementRes {
         {
             if (AdmobManager.Admob.checkReward == true)
             {
+                // Taken once, so a later return (from the interstitial on leaving) adds nothing.
+                AdmobManager.Admob.checkReward = false;
                 extraPopup.SetActive(true);
                 gold.text = (GOLDINCREA + GOLDINCREA).ToString();
 

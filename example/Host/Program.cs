@@ -97,6 +97,11 @@ namespace Host
 				return arg;
 			if (type.IsEnum)
 				return Enum.Parse(type, arg);
+			// A button that passes an object: the active object of that name (or path).
+			if (type == typeof(GameObject))
+				return GameObject.Find(arg);
+			if (typeof(Component).IsAssignableFrom(type))
+				return GameObject.Find(arg).GetComponent(type);
 			return System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
 		}
 

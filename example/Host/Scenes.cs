@@ -55,7 +55,7 @@ namespace Host
 			UIController ui = b.Add<UIController>("UIController");
 			foreach (string screen in menuScreens)
 				b.Add(screen);
-			b.Add("loading").AddComponent<LoadingHelper>();
+			GameObject.Find("loading").AddComponent<LoadingHelper>();
 			TalkingController talk = b.Add<TalkingController>("talking");
 			Builder.Set(talk, "LIST_TALK", Story(DEFINE.TALK_DESEN.Keys));
 			Builder.Set(talk, "LIST_TALK1", Story(DEFINE.TALK_DESEN1.Keys));

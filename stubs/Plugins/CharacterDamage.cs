@@ -1,4 +1,4 @@
-// Stand-in for the first-person kit's CharacterDamage: an enemy's hit points, with the project's respawn flag, slot number and leader buff.
+// Stand-in for the first-person kit's CharacterDamage: an enemy's hit points, with the project's respawn flag, slot number and leader buff; it prints comings in, hits and kills.
 using UnityEngine;
 
 public class CharacterDamage : MonoBehaviour
@@ -26,6 +26,7 @@ public class CharacterDamage : MonoBehaviour
 	void OnEnable()
 	{
 		isDie = false;
+		Debug.Log(name + " comes in");
 	}
 
 	/// <summary>
@@ -45,6 +46,7 @@ public class CharacterDamage : MonoBehaviour
 	public void ApplyDamage(float damage)
 	{
 		hitPoints -= damage;
+		Debug.Log(name + " hit: " + damage + " damage, " + Mathf.Max(hitPoints, 0f) + " HP left");
 		if (hitPoints <= 0.0f)
 		{
 			Die();
@@ -69,6 +71,7 @@ public class CharacterDamage : MonoBehaviour
 	private void Die()
 	{
 		isDie = true;
+		Debug.Log(name + " is down");
 		AI ai = GetComponent<AI>();
 		if (ai != null)
 		{

@@ -1,4 +1,4 @@
-// Stand-in for Google Mobile Ads: ads load at once and every ad shown is watched to the end.
+// Stand-in for Google Mobile Ads: ads load at once and every ad shown is watched to the end; the app is paused while one covers it.
 using System;
 using UnityEngine;
 
@@ -105,7 +105,9 @@ namespace GoogleMobileAds.Api
 			loaded = false;
 			Debug.Log("Admob: interstitial " + adUnitId + " shown and closed");
 			OnAdOpening?.Invoke(this, EventArgs.Empty);
+			Engine.ApplicationPause(true);
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
+			Engine.ApplicationPause(false);
 		}
 	}
 
@@ -146,9 +148,11 @@ namespace GoogleMobileAds.Api
 			loaded = false;
 			Debug.Log("Admob: rewarded video " + adUnitId + " watched to the end");
 			OnAdOpening?.Invoke(this, EventArgs.Empty);
+			Engine.ApplicationPause(true);
 			OnAdStarted?.Invoke(this, EventArgs.Empty);
 			OnAdRewarded?.Invoke(this, new Reward());
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
+			Engine.ApplicationPause(false);
 		}
 	}
 }

@@ -30,7 +30,8 @@ public class UILabel : UIWidget
 
 public class UISlider : MonoBehaviour
 {
-	public float value;
+	/// <summary>A property, as in NGUI, so the host can drag the slider with set_value.</summary>
+	public float value { get; set; }
 }
 
 /// <summary>
@@ -87,15 +88,11 @@ public class TweenPosition : UITweener
 	}
 }
 
+/// <summary>The widgets here have no alpha, so playing it changes nothing.</summary>
 public class TweenAlpha : UITweener
 {
-	public float from;
-	public float to = 1f;
-	public float value;
-
 	protected override void Apply(bool atEnd)
 	{
-		value = atEnd ? to : from;
 	}
 }
 

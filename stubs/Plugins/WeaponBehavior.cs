@@ -4,7 +4,7 @@ using UnityEngine;
 public class WeaponBehavior : MonoBehaviour
 {
 	public float damage = 100.0f;
-	public float range = 1000.0f;
+	private float range = 1000.0f;
 	public bool canZoom = true;
 	public float zoomFOV = 15.0f;
 	public bool showAimingCrosshair = true;
@@ -26,6 +26,10 @@ public class WeaponBehavior : MonoBehaviour
 
 	private InputControl InputComponent;
 	private bool fireHeld;
+	/// <summary>
+	/// Kills since the last shot that hit no enemy.
+	/// </summary>
+	private int streak;
 
 	void Start()
 	{
@@ -48,13 +52,17 @@ public class WeaponBehavior : MonoBehaviour
 	/// <summary>
 	/// The first collider on the camera's forward line within range is hit; the CharacterDamage on
 	/// its object or a parent takes the damage. A collider tagged "HeadShot" also counts
-	/// a headshot for the level's goals and shows the headshot banner.
+	/// a headshot for the level's goals and shows the headshot banner. A kill adds to the streak
+	/// of kills in a row, kept for the level's goals, and shows the multi-kill banner, or the
+	/// one-shot banner for an enemy killed from full hit points; a shot that hits no enemy ends
+	/// the streak.
 	/// </summary>
 	private void Fire()
 	{
 		shooting = true;
 		Transform cam = Camera.main.transform;
 		RaycastHit hit;
+		CharacterDamage target = null;
 		if (Physics.Raycast(cam.position, cam.forward, out hit, range, -1))
 		{
 			if (hit.collider.tag == "HeadShot")
@@ -62,10 +70,26 @@ public class WeaponBehavior : MonoBehaviour
 				Task.getInstance().NUMBER_HEADSHOT++;
 				UIGameController.ins.onHeadShot(false);
 			}
-			CharacterDamage target = hit.collider.GetComponentInParent<CharacterDamage>();
-			if (target != null)
+			target = hit.collider.GetComponentInParent<CharacterDamage>();
+		}
+		if (target == null)
+		{
+			streak = 0;
+			return;
+		}
+		bool full = target.hitPoints >= target.hitPointStart;
+		target.ApplyDamage(damage);
+		if (target.isDie)
+		{
+			streak++;
+			Task.getInstance().NUMBER_STREAK = Mathf.Max(Task.getInstance().NUMBER_STREAK, streak);
+			if (streak > 1)
 			{
-				target.ApplyDamage(damage);
+				UIGameController.ins.onMultiKill(streak);
+			}
+			else if (full)
+			{
+				UIGameController.ins.onOneShot();
 			}
 		}
 	}

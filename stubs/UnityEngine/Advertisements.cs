@@ -1,4 +1,4 @@
-// Stand-in for the Unity Ads service: always ready, and every ad shown is watched to the end.
+// Stand-in for the Unity Ads service: always ready, and every ad shown is watched to the end; the app is paused while it shows.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -34,7 +34,9 @@ namespace UnityEngine.Advertisements
 		public static void Show(string placementId, ShowOptions options)
 		{
 			Debug.Log("Unity Ads: " + placementId + " watched to the end");
+			Engine.ApplicationPause(true);
 			options.resultCallback(ShowResult.Finished);
+			Engine.ApplicationPause(false);
 		}
 	}
 }

@@ -120,6 +120,7 @@ namespace UnityEngine
 					DestroyNow(go);
 			timers.RemoveAll(t => t.owner == null || t.owner.destroyed);
 			SceneManager.active = new Scene { name = scene.Key, buildIndex = buildIndex };
+			Time.levelLoaded = Time.time;
 			Console.WriteLine("[scene] " + scene.Key);
 			int first = objects.Count;
 			buildingScene = true;
@@ -193,6 +194,17 @@ namespace UnityEngine
 		{
 			for (int i = 0; i < count && !quitRequested; i++)
 				Frame();
+		}
+
+		/// <summary>
+		/// The app goes to the background (a full-screen ad covers it) or comes back: Unity sends
+		/// OnApplicationPause to every active behaviour.
+		/// </summary>
+		public static void ApplicationPause(bool paused)
+		{
+			foreach (Behaviour b in Behaviours())
+				if (b is MonoBehaviour mb && b.awoken && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed)
+					CallByName(mb, "OnApplicationPause", paused);
 		}
 
 		static List<Behaviour> Behaviours()
@@ -444,25 +456,53 @@ namespace UnityEngine
 			for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(All | BindingFlags.DeclaredOnly))
 				{
-					object v = f.GetValue(c);
-					if (v is Object o && map.ContainsKey(o))
-						f.SetValue(c, map[o]);
-					else if (v is Array a && typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
-					{
-						Array copy = (Array)a.Clone();
-						for (int i = 0; i < copy.Length; i++)
-							if (copy.GetValue(i) is Object e && map.ContainsKey(e))
-								copy.SetValue(map[e], i);
+					object v = f.GetValue(c), copy = Copy(v, map);
+					if (!ReferenceEquals(copy, v))
 						f.SetValue(c, copy);
-					}
-					else if (v is IList list && v.GetType().IsGenericType && typeof(Object).IsAssignableFrom(v.GetType().GetGenericArguments()[0]))
-					{
-						IList copy = (IList)Activator.CreateInstance(v.GetType());
-						foreach (object e in list)
-							copy.Add(e is Object eo && map.ContainsKey(eo) ? map[eo] : e);
-						f.SetValue(c, copy);
-					}
 				}
+		}
+
+		/// <summary>
+		/// A serialized value of the copy: references inside the copied hierarchy point at the copies,
+		/// and arrays, lists and [Serializable] data classes are copied too, as Unity does.
+		/// </summary>
+		static object Copy(object v, Dictionary<Object, Object> map)
+		{
+			if (v is Object o)
+				return map.ContainsKey(o) ? map[o] : v;
+			if (v is Array a && Copied(a.GetType().GetElementType()))
+			{
+				Array copy = (Array)a.Clone();
+				for (int i = 0; i < copy.Length; i++)
+					copy.SetValue(Copy(copy.GetValue(i), map), i);
+				return copy;
+			}
+			if (v is IList list && v.GetType().IsGenericType && Copied(v.GetType().GetGenericArguments()[0]))
+			{
+				IList copy = (IList)Activator.CreateInstance(v.GetType());
+				foreach (object e in list)
+					copy.Add(Copy(e, map));
+				return copy;
+			}
+			if (v != null && Data(v.GetType()))
+			{
+				object copy = typeof(object).GetMethod("MemberwiseClone", All).Invoke(v, null);
+				for (Type t = v.GetType(); t != typeof(object); t = t.BaseType)
+					foreach (FieldInfo f in t.GetFields(All | BindingFlags.DeclaredOnly))
+						f.SetValue(copy, Copy(f.GetValue(v), map));
+				return copy;
+			}
+			return v;
+		}
+
+		static bool Copied(Type type)
+		{
+			return typeof(Object).IsAssignableFrom(type) || Data(type);
+		}
+
+		static bool Data(Type type)
+		{
+			return type.IsClass && type.Assembly != typeof(object).Assembly && type.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(type);
 		}
 	}
 }

@@ -107,6 +107,8 @@ namespace UnityEngine
 		internal string methodName;
 		object waitingOn;
 		float waitUntil;
+		/// <summary>A coroutine goes on at most once a frame: one started this frame waits for the next.</summary>
+		int steppedFrame = -1;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
@@ -140,8 +142,9 @@ namespace UnityEngine
 
 		internal void Step()
 		{
-			if (done || Waiting())
+			if (done || steppedFrame == Time.frameCount || Waiting())
 				return;
+			steppedFrame = Time.frameCount;
 			if (!owner || !owner.gameObject.activeInHierarchy)
 			{
 				done = true;

@@ -409,6 +409,13 @@ namespace UnityEngine
 			get { return gameObject.transform; }
 		}
 
+		/// <summary>A component's name is its game object's name.</summary>
+		public new string name
+		{
+			get { return gameObject.name; }
+			set { gameObject.name = value; }
+		}
+
 		public string tag
 		{
 			get { return gameObject.tag; }

@@ -34,8 +34,10 @@ namespace UnityEngine
 
 		public static float timeSinceLevelLoad
 		{
-			get { return time; }
+			get { return time - levelLoaded; }
 		}
+
+		internal static float levelLoaded;
 
 		internal static void Advance()
 		{
@@ -313,7 +315,8 @@ namespace UnityEngine
 
 		public static void Save()
 		{
-			File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
+			// A whole float is written with ".0" (a decimal of scale 1), so Load reads it back as a float.
+			File.WriteAllText(FilePath, JsonSerializer.Serialize(Values.ToDictionary(p => p.Key, p => p.Value is float f && f == Math.Floor(f) ? (object)((decimal)f * 1.0m) : p.Value)));
 		}
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }

@@ -21,6 +21,7 @@ namespace Game.Tests
 			PlayerPrefs.Load();
 			LoadingHelper.loadHome = LoadingHelper.restartGame = LoadingHelper.restartToRaTran = false;
 			LoadingHelper.upgradeHERO = LoadingHelper.upgradeGUN = false;
+			LoadingHelper.aiToInstantiate = null;
 			if (before != null)
 				before();
 			return Capture(() =>

@@ -1,0 +1,142 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Cloud save and restore and the house ads, against the server stand-in started for these tests.
+	/// </summary>
+	public class CloudTests : IClassFixture<CloudTests.ServerStandIn>
+	{
+		/// <summary>Runs stubs/Server on a free port for the tests of this class, then stops it.</summary>
+		public class ServerStandIn : IDisposable
+		{
+			readonly Process process;
+			readonly string before = Host.Scenes.server;
+			public readonly string url;
+
+			public ServerStandIn()
+			{
+				int port = FreePort();
+				url = "http://127.0.0.1:" + port + "/";
+				process = new Process
+				{
+					StartInfo = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Server.dll") + "\" " + port)
+					{
+						RedirectStandardOutput = true,
+						UseShellExecute = false
+					}
+				};
+				ManualResetEventSlim listening = new ManualResetEventSlim();
+				process.OutputDataReceived += (s, e) =>
+				{
+					if (e.Data != null && e.Data.StartsWith("Listening"))
+						listening.Set();
+				};
+				process.Start();
+				process.BeginOutputReadLine();
+				Assert.True(listening.Wait(TimeSpan.FromSeconds(30)), "the server stand-in did not start");
+			}
+
+			public void Dispose()
+			{
+				process.Kill();
+				process.WaitForExit();
+				Host.Scenes.server = before;
+			}
+		}
+
+		readonly ServerStandIn server;
+
+		public CloudTests(ServerStandIn server)
+		{
+			this.server = server;
+			Environment.SetEnvironmentVariable("DEVICE_ID", Guid.NewGuid().ToString());
+		}
+
+		static int FreePort()
+		{
+			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return port;
+		}
+
+		static void Start(string address)
+		{
+			Host.Scenes.server = address;
+			Play.Start("0", () => FenrolorAds.initSuccess = false);
+		}
+
+		static GunUpgrade Gun(string name)
+		{
+			GunUpgrade gun = new GunUpgrade { name = name };
+			gun.init();
+			return gun;
+		}
+
+		[Fact]
+		public void RestoreBringsBackTheSavedGoldGunsAndLevels()
+		{
+			Start(server.url);
+			Play.Do("UIController.upgradeGUN", "gunUpgrade.upgrade", "UIController.showSettingDialog", "dataSync.pushData");
+			Assert.Contains("Save data successed !", Play.Do("show"));
+			(int gold, string bag, int level, int power) saved = (PlayerPrefs.GetInt("GOLD"), PlayerPrefs.GetString("BAGGUN"), Gun("AWP").level, Gun("AWP").power);
+			Play.Do("UIController.openGun", "SCAR.onSelected", "shop.onConfirmYes");
+			Assert.NotEqual(saved.bag, PlayerPrefs.GetString("BAGGUN"));
+			Play.Do("UIController.showSettingDialog", "dataSync.getData");
+			Assert.Equal(saved, (PlayerPrefs.GetInt("GOLD"), PlayerPrefs.GetString("BAGGUN"), Gun("AWP").level, Gun("AWP").power));
+
+			Play.Do("UIController.upgradeGUN", "gunUpgrade.upgrade");
+			Assert.Equal(saved.level + 1, Gun("AWP").level);
+			Play.Do("UIController.showSettingDialog", "dataSync.getData");
+			Assert.Contains("Restore data successed !", Play.Do("show"));
+			Assert.Contains("[scene] Menu", Play.Do("dataSync.onOkCick", "frames 2"));
+			Assert.Equal(saved, (PlayerPrefs.GetInt("GOLD"), PlayerPrefs.GetString("BAGGUN"), Gun("AWP").level, Gun("AWP").power));
+			Assert.Contains("goldLabel: " + saved.gold, Play.Do("show"));
+		}
+
+		[Fact]
+		public void NothingSavedOrNoServerShowsTheFailure()
+		{
+			Start(server.url);
+			Play.Do("UIController.showSettingDialog", "dataSync.getData");
+			Assert.Contains("Restore data failed.", Play.Do("show"));
+			Assert.Equal(5500, PlayerPrefs.GetInt("GOLD"));
+
+			Start("http://127.0.0.1:" + FreePort() + "/");
+			Assert.False(FenrolorAds.initSuccess);
+			Play.Do("UIController.showSettingDialog", "dataSync.pushData");
+			Assert.Contains("Save data failed.", Play.Do("show"));
+			Play.Do("dataSync.getData");
+			Assert.Contains("Restore data failed.", Play.Do("show"));
+			Assert.NotNull(Play.Find("okBtn"));
+		}
+
+		[Fact]
+		public void HouseAdsLoadTheirImagesAndLeavingALevelShowsAnAd()
+		{
+			Start(server.url);
+			FenrolorAds ads = Play.Get<FenrolorAds>();
+			Assert.True(FenrolorAds.initSuccess);
+			Assert.Equal(30, FenrolorAds.bannerPercent);
+			Assert.True(ads.isIconSuccess && ads.isBannerSuccess);
+			Assert.NotNull(Play.Find("icon").GetComponent<UI2DSprite>().sprite2D);
+			Assert.Null(Play.Find("Parent"));
+			Play.Do("AWAds.showBanner");
+			Assert.NotNull(Play.Find("Parent"));
+
+			Play.Start("MAP1");
+			string shown = Play.Do("GUIInGame.BackHome", "frames 30");
+			Assert.Contains("Admob: interstitial", shown);
+			Assert.Contains("[scene] Menu", shown);
+		}
+	}
+}
