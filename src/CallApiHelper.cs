@@ -20,8 +20,7 @@ public class CallApiHelper : MonoBehaviour {
 
 	public void startCallApi(string url,Dictionary<string,string> param ,Action<string> onSuccessCallback, Action<string> onFailCallback){
 
-		// This overload starts no timeout. The trailing '&' is trimmed, so an empty dictionary
-		// leaves the url ending in '?'.
+		// The trailing '&' is trimmed, so an empty dictionary leaves the url ending in '?'.
 		url += "?";
 
 		foreach (KeyValuePair<string,string> kvp in param) {
@@ -30,6 +29,7 @@ public class CallApiHelper : MonoBehaviour {
 		url = url.Trim (new char[]{'&'});
 
 		StartCoroutine (callApi (url, onSuccessCallback, onFailCallback));
+		StartCoroutine (setTimeOut (onTimeOut));
 	}
 
 

@@ -5,7 +5,8 @@ namespace Host
 {
 	/// <summary>
 	/// The menu's services: cloud save and restore (DataSyncController with CallApiHelper in the
-	/// settings dialog) and the house ads (FenrolorAds), both calling the server stand-in.
+	/// settings dialog) and the house ads (FenrolorAds), both calling the server stand-in; push,
+	/// GameCenter and analytics, which start with the app.
 	/// </summary>
 	public static partial class Scenes
 	{
@@ -25,6 +26,8 @@ namespace Host
 			dsc.status = b.Add<Text>("status", dsc.processing);
 			dsc.okBtn = b.Add("okBtn", dsc.processing, typeof(Image), typeof(Button));
 			HouseAds(b);
+			GameObject services = b.Add("Services", typeof(OneSignalManager), typeof(GameCenter), typeof(GoogleAnalyticsV4), typeof(AnalyticsManager));
+			Builder.Set(services.GetComponent<OneSignalManager>(), "APP_KEY", "app-key");
 		}
 
 		/// <summary>FenrolorAds reading the server stand-in, with its banner panel and icon.</summary>

@@ -118,6 +118,7 @@ namespace Game.Tests
 			Play.Do("dataSync.getData");
 			Assert.Contains("Restore data failed.", Play.Do("show"));
 			Assert.NotNull(Play.Find("okBtn"));
+			Assert.Contains("Failed. Please check your network", Play.Do("frames 301", "show"));
 		}
 
 		[Fact]

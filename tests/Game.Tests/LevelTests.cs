@@ -62,6 +62,8 @@ namespace Game.Tests
 			Assert.Equal(320.1f, player.maximumHitPoints, 2);
 			Assert.Equal(player.maximumHitPoints, player.hitPoints);
 			Assert.Equal(263f, player.Armor);
+			// Wearing the armor into a level uses one up.
+			Assert.Contains("\"NUMBERHAVE\":1", PlayerPrefs.GetString("ARMOR40"));
 			Assert.Equal("320/320", Text("UI/HitPointLabel"));
 			Assert.Equal("263/263", Text("UI/ArmorLabel"));
 			Play.Do("frames 20");

@@ -166,11 +166,9 @@ namespace Game.Tests
 			Assert.Contains("[screenshot] image1.png", Play.Do("key I"));
 			File.Delete("image1.png");
 			Assert.Equal(2, PlayerPrefs.GetInt("image"));
-			// OneSignalManager and GameCenter belong to the menu scene 0.
-			GameObject services = new GameObject("Services");
-			Host.Builder.Set(services.AddComponent<OneSignalManager>(), "APP_KEY", "app-key");
-			services.AddComponent<GameCenter>();
-			Assert.Contains("push started for app app-key", Play.Do("frames 1"));
+			string menu = Play.Start();
+			Assert.Contains("push started for app app-key", menu);
+			Assert.Contains("Analytics: screen Menu", menu);
 			Assert.True((bool)typeof(GameCenter).GetField("IsInitialized", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
 			RanManager.getInstance();
 			Assert.Equal(2017, PlayerPrefEncryption.GetInt("0000000x15", 0));
