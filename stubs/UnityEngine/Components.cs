@@ -20,24 +20,6 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public bool LoadImage(byte[] data)
-		{
-			return data != null && data.Length > 0;
-		}
-
-		public void ReadPixels(Rect source, int x, int y)
-		{
-		}
-
-		public void Apply()
-		{
-		}
-
-		public byte[] EncodeToPNG()
-		{
-			return BlankPng();
-		}
-
 		/// <summary>A 1x1 white PNG: what a blank placeholder image is.</summary>
 		internal static byte[] BlankPng()
 		{
@@ -61,29 +43,14 @@ namespace UnityEngine
 		}
 	}
 
-	public class Material : Object
-	{
-		public Color color = Color.white;
-		public Texture mainTexture;
-	}
-
-	public class Shader : Object
-	{
-	}
-
 	public class AudioClip : Object
 	{
-		public float length = 1f;
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public float pitch = 1f;
-		public bool mute;
-		public bool loop;
-		public bool playOnAwake;
 		public bool isPlaying { get; private set; }
 		/// <summary>What this source was asked to play, in order.</summary>
 		public readonly List<string> played = new List<string>();
@@ -94,21 +61,6 @@ namespace UnityEngine
 			played.Add(clip ? clip.name : "");
 		}
 
-		public void Stop()
-		{
-			isPlaying = false;
-		}
-
-		public void Pause()
-		{
-			isPlaying = false;
-		}
-
-		public void PlayOneShot(AudioClip c)
-		{
-			PlayOneShot(c, 1f);
-		}
-
 		public void PlayOneShot(AudioClip c, float volumeScale)
 		{
 			played.Add(c ? c.name : "");
@@ -117,59 +69,33 @@ namespace UnityEngine
 		public static void PlayClipAtPoint(AudioClip c, Vector3 position)
 		{
 		}
-
-		public static void PlayClipAtPoint(AudioClip c, Vector3 position, float volume)
-		{
-		}
-	}
-
-	public class AudioListener : Behaviour
-	{
-		public static float volume = 1f;
-		public static bool pause;
 	}
 
 	public class Animator : Behaviour
 	{
-		public float speed = 1f;
 		/// <summary>What this animator was asked to play, in order.</summary>
 		public readonly List<string> played = new List<string>();
-		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
 		public void Play(string state) { played.Add(state); }
-		public void Play(string state, int layer) { played.Add(state); }
-		public void Play(string state, int layer, float normalizedTime) { played.Add(state); }
 		public void PlayInFixedTime(string state, int layer, float fixedTime) { played.Add(state); }
-		public void CrossFade(string state, float duration) { played.Add(state); }
-		public void SetTrigger(string n) { played.Add(n); }
-		public void ResetTrigger(string n) { }
-		public void SetBool(string n, bool v) { parameters[n] = v; }
-		public void SetFloat(string n, float v) { parameters[n] = v; }
-		public void SetInteger(string n, int v) { parameters[n] = v; }
-		public bool GetBool(string n) { return parameters.TryGetValue(n, out object v) && v is bool b && b; }
 	}
 
 	public class AnimationState
 	{
 		public float speed = 1f;
-		public float time;
-		public float length = 1f;
 		public int layer;
 		public WrapMode wrapMode;
 	}
 
 	public enum WrapMode
 	{
-		Default,
 		Once,
 		Loop,
-		PingPong,
 		ClampForever
 	}
 
 	public class Animation : Behaviour
 	{
-		public AnimationClip clip;
 		public WrapMode wrapMode;
 		/// <summary>What this animation was asked to play, in order.</summary>
 		public readonly List<string> played = new List<string>();
@@ -186,11 +112,8 @@ namespace UnityEngine
 			}
 		}
 
-		public bool Play() { isPlaying = true; played.Add(clip ? clip.name : ""); return true; }
 		public bool Play(string n) { isPlaying = true; played.Add(n); return true; }
 		public void CrossFade(string n) { Play(n); }
-		public void CrossFade(string n, float fadeLength) { Play(n); }
-		public void CrossFadeQueued(string n) { Play(n); }
 		public void Stop() { isPlaying = false; }
 		public void Stop(string n) { isPlaying = false; }
 		public bool IsPlaying(string n) { return isPlaying && played.LastOrDefault() == n; }
@@ -205,31 +128,11 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public Material material = new Material();
-		public Material sharedMaterial;
-		public Material[] materials = new Material[0];
-	}
-
-	public class MeshRenderer : Renderer
-	{
-	}
-
-	public class SkinnedMeshRenderer : Renderer
-	{
-	}
-
-	public class SpriteRenderer : Renderer
-	{
-		public Sprite sprite;
-		public Color color = Color.white;
 	}
 
 	public class LineRenderer : Renderer
 	{
-		public int positionCount = 2;
 		public Vector3[] positions = new Vector3[2];
-		public float startWidth;
-		public float endWidth;
 
 		public void SetPosition(int index, Vector3 p)
 		{
@@ -237,39 +140,10 @@ namespace UnityEngine
 				Array.Resize(ref positions, index + 1);
 			positions[index] = p;
 		}
-
-		public void SetVertexCount(int n)
-		{
-			positionCount = n;
-		}
-
-		public void SetWidth(float start, float end)
-		{
-			startWidth = start;
-			endWidth = end;
-		}
 	}
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
-
-		public void Play()
-		{
-			isPlaying = true;
-		}
-
-		public void Stop()
-		{
-			isPlaying = false;
-		}
-	}
-
-	public enum LightType
-	{
-		Spot,
-		Directional,
-		Point
 	}
 
 	/// <summary>The legacy screen overlay image; only its settings are kept.</summary>
@@ -283,17 +157,10 @@ namespace UnityEngine
 	public class Light : Behaviour
 	{
 		public float range = 10f;
-		public float intensity = 1f;
-		public Color color = Color.white;
 	}
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f;
-		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
-		public float depth;
-		public float orthographicSize = 5f;
 		public float aspect = 16f / 9f;
 
 		public static Camera main
@@ -309,17 +176,6 @@ namespace UnityEngine
 		{
 			return new Ray(transform.position, transform.forward);
 		}
-
-		public Vector3 WorldToScreenPoint(Vector3 p)
-		{
-			Vector3 local = transform.InverseTransformPoint(p);
-			return new Vector3(Screen.width / 2f + local.x, Screen.height / 2f + local.y, local.z);
-		}
-
-		public Vector3 ScreenToWorldPoint(Vector3 p)
-		{
-			return transform.TransformPoint(new Vector3(p.x - Screen.width / 2f, p.y - Screen.height / 2f, p.z));
-		}
 	}
 
 	public struct LayerMask
@@ -328,16 +184,6 @@ namespace UnityEngine
 
 		public static implicit operator int(LayerMask m) { return m.value; }
 		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
-
-		public static int NameToLayer(string n)
-		{
-			return 0;
-		}
-
-		public static int GetMask(params string[] names)
-		{
-			return ~0;
-		}
 	}
 
 	public struct Ray
@@ -349,11 +195,6 @@ namespace UnityEngine
 		{
 			this.origin = origin;
 			this.direction = direction.normalized;
-		}
-
-		public Vector3 GetPoint(float distance)
-		{
-			return origin + direction * distance;
 		}
 	}
 
@@ -398,16 +239,10 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 
 		public virtual Bounds bounds
 		{
 			get { return new Bounds(transform.position, Vector3.Scale(transform.lossyScale, Vector3.one)); }
-		}
-
-		public Rigidbody attachedRigidbody
-		{
-			get { return GetComponent<Rigidbody>(); }
 		}
 	}
 
@@ -445,24 +280,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshCollider : Collider
-	{
-	}
-
-	public enum CollisionFlags
-	{
-		None = 0,
-		Sides = 1,
-		Above = 2,
-		Below = 4
-	}
-
 	public class CharacterController : Collider
 	{
 		public float height = 2f;
 		public float radius = 0.5f;
 		public Vector3 center;
-		public Vector3 velocity;
 		public bool isGrounded = true;
 
 		public bool SimpleMove(Vector3 speed)
@@ -471,49 +293,9 @@ namespace UnityEngine
 			return isGrounded;
 		}
 
-		public CollisionFlags Move(Vector3 motion)
-		{
-			transform.position += motion;
-			velocity = motion / Time.deltaTime;
-			return CollisionFlags.Below;
-		}
-
 		public override Bounds bounds
 		{
 			get { return new Bounds(transform.TransformPoint(center), new Vector3(radius * 2f, height, radius * 2f)); }
-		}
-	}
-
-	public enum ForceMode
-	{
-		Force,
-		Impulse,
-		VelocityChange,
-		Acceleration
-	}
-
-	public class Rigidbody : Component
-	{
-		public Vector3 velocity;
-		public bool isKinematic;
-		public bool useGravity = true;
-		public bool freezeRotation;
-		public float mass = 1f;
-		public float drag;
-
-		public void AddForce(Vector3 force)
-		{
-			AddForce(force, ForceMode.Force);
-		}
-
-		public void AddForce(Vector3 force, ForceMode mode)
-		{
-			velocity += force / mass;
-		}
-
-		public void MovePosition(Vector3 p)
-		{
-			transform.position = p;
 		}
 	}
 
@@ -528,30 +310,12 @@ namespace UnityEngine
 		{
 			get { return collider != null ? collider.transform : null; }
 		}
-
-		public Rigidbody rigidbody
-		{
-			get { return collider != null ? collider.attachedRigidbody : null; }
-		}
-	}
-
-	public enum QueryTriggerInteraction
-	{
-		UseGlobal,
-		Ignore,
-		Collide
 	}
 
 	/// <summary>Rays and lines tested against the bounds of the enabled colliders of active objects.</summary>
 	public static class Physics
 	{
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-
 		public static void IgnoreLayerCollision(int a, int b)
-		{
-		}
-
-		public static void IgnoreLayerCollision(int a, int b, bool ignore)
 		{
 		}
 
@@ -574,38 +338,6 @@ namespace UnityEngine
 			return hit.collider != null;
 		}
 
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
-		{
-			return Raycast(origin, direction, out hit, maxDistance, ~0);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit)
-		{
-			return Raycast(origin, direction, out hit, float.MaxValue, ~0);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance)
-		{
-			RaycastHit hit;
-			return Raycast(origin, direction, out hit, maxDistance, ~0);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask)
-		{
-			RaycastHit hit;
-			return Raycast(origin, direction, out hit, maxDistance, layerMask);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask)
-		{
-			return Raycast(ray.origin, ray.direction, out hit, maxDistance, layerMask);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
-		{
-			return Raycast(ray.origin, ray.direction, out hit, maxDistance, ~0);
-		}
-
 		public static bool Raycast(Ray ray, out RaycastHit hit)
 		{
 			return Raycast(ray.origin, ray.direction, out hit, float.MaxValue, ~0);
@@ -614,28 +346,6 @@ namespace UnityEngine
 		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hit, int layerMask)
 		{
 			return Raycast(start, end - start, out hit, (end - start).magnitude, layerMask);
-		}
-
-		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hit)
-		{
-			return Linecast(start, end, out hit, ~0);
-		}
-
-		public static bool Linecast(Vector3 start, Vector3 end, int layerMask)
-		{
-			RaycastHit hit;
-			return Linecast(start, end, out hit, layerMask);
-		}
-
-		public static bool Linecast(Vector3 start, Vector3 end)
-		{
-			RaycastHit hit;
-			return Linecast(start, end, out hit, ~0);
-		}
-
-		public static Collider[] OverlapSphere(Vector3 p, float radius)
-		{
-			return Object.FindObjectsOfType<Collider>().Where(c => c.enabled && Vector3.Distance(c.bounds.center, p) <= radius).ToArray();
 		}
 	}
 }

@@ -116,7 +116,7 @@ namespace UnityEngine
 			if (!scenes.TryGetValue(buildIndex, out scene))
 				throw new ArgumentException("Scene " + buildIndex + " is not in the build list");
 			foreach (GameObject go in objects.ToArray())
-				if (go.transform.root.gameObject.keep == false && !go.asset)
+				if (!go.asset)
 					DestroyNow(go);
 			timers.RemoveAll(t => t.owner == null || t.owner.destroyed);
 			SceneManager.active = new Scene { name = scene.Key, buildIndex = buildIndex };
@@ -250,11 +250,6 @@ namespace UnityEngine
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
 		{
 			timers.RemoveAll(t => ReferenceEquals(t.owner, owner) && (method == null || t.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return timers.Any(t => ReferenceEquals(t.owner, owner) && t.method == method);
 		}
 
 		static MethodInfo Find(Type type, string method, int args)

@@ -9,8 +9,6 @@ namespace UnityEngine
 	{
 		internal List<Coroutine> coroutines = new List<Coroutine>();
 
-		public bool useGUILayout { get; set; }
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			if (!gameObject.activeInHierarchy)
@@ -38,19 +36,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void StopCoroutine(Coroutine c)
-		{
-			if (c != null)
-				c.done = true;
-		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine c in coroutines)
-				if (c.Holds(routine))
-					c.done = true;
-		}
-
 		public void StopCoroutine(string methodName)
 		{
 			foreach (Coroutine c in coroutines)
@@ -74,19 +59,9 @@ namespace UnityEngine
 			Engine.Schedule(this, methodName, time, repeatRate);
 		}
 
-		public void CancelInvoke()
-		{
-			Engine.CancelInvoke(this, null);
-		}
-
 		public void CancelInvoke(string methodName)
 		{
 			Engine.CancelInvoke(this, methodName);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return Engine.IsInvoking(this, methodName);
 		}
 
 		public static void print(object message)
@@ -116,19 +91,12 @@ namespace UnityEngine
 			stack.Push(routine);
 		}
 
-		internal bool Holds(IEnumerator routine)
-		{
-			return stack.Contains(routine);
-		}
-
 		bool Waiting()
 		{
 			switch (waitingOn)
 			{
 				case WaitForSeconds _:
 					return Time.time < waitUntil;
-				case WaitForSecondsRealtime _:
-					return Time.realtimeSinceStartup < waitUntil;
 				case Coroutine c:
 					return !c.done;
 				case AsyncOperation op:
@@ -178,8 +146,6 @@ namespace UnityEngine
 				waitingOn = y;
 				if (y is WaitForSeconds w)
 					waitUntil = Time.time + w.seconds;
-				else if (y is WaitForSecondsRealtime r)
-					waitUntil = Time.realtimeSinceStartup + r.seconds;
 				return;
 			}
 			done = true;
@@ -194,14 +160,6 @@ namespace UnityEngine
 		{
 			this.seconds = seconds;
 		}
-	}
-
-	public sealed class WaitForEndOfFrame : YieldInstruction
-	{
-	}
-
-	public sealed class WaitForFixedUpdate : YieldInstruction
-	{
 	}
 
 	public abstract class CustomYieldInstruction : IEnumerator
@@ -223,21 +181,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		internal readonly float seconds;
-
-		public WaitForSecondsRealtime(float seconds)
-		{
-			this.seconds = seconds;
-		}
-
-		public override bool keepWaiting
-		{
-			get { return false; }
-		}
-	}
-
 	public sealed class WaitUntil : CustomYieldInstruction
 	{
 		readonly Func<bool> predicate;
@@ -253,39 +196,13 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-
-		public WaitWhile(Func<bool> predicate)
-		{
-			this.predicate = predicate;
-		}
-
-		public override bool keepWaiting
-		{
-			get { return predicate(); }
-		}
-	}
-
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public bool allowSceneActivation { get; set; } = true;
-		public int priority { get; set; }
-
-		public float progress
-		{
-			get { return isDone ? 1f : 0f; }
-		}
-
-		public event Action<AsyncOperation> completed;
 
 		internal void Finish()
 		{
 			isDone = true;
-			if (completed != null)
-				completed(this);
 		}
 	}
 }

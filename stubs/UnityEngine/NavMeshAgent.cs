@@ -4,7 +4,6 @@ namespace UnityEngine.AI
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f;
-		public float angularSpeed = 120f;
 		public float acceleration = 8f;
 		public bool updatePosition = true;
 		public float stoppingDistance;
@@ -20,29 +19,9 @@ namespace UnityEngine.AI
 			return true;
 		}
 
-		public float remainingDistance
-		{
-			get { return hasPath ? Vector3.Distance(transform.position, destination) : 0f; }
-		}
-
-		public bool hasPathPending
-		{
-			get { return false; }
-		}
-
-		public void Stop()
-		{
-			isStopped = true;
-		}
-
 		public void Resume()
 		{
 			isStopped = false;
-		}
-
-		public void ResetPath()
-		{
-			hasPath = false;
 		}
 
 		void Update()

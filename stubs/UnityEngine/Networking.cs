@@ -21,7 +21,6 @@ namespace UnityEngine.Networking
 	public class UnityWebRequest : IDisposable
 	{
 		public string url;
-		public string method = "GET";
 		public int timeout;
 		public DownloadHandler downloadHandler = new DownloadHandler();
 		public string error { get; private set; }
@@ -110,16 +109,6 @@ namespace UnityEngine
 	public class WWWForm
 	{
 		internal readonly Dictionary<string, string> fields = new Dictionary<string, string>();
-
-		public void AddField(string key, string value)
-		{
-			fields[key] = value;
-		}
-
-		public void AddField(string key, int value)
-		{
-			fields[key] = value.ToString();
-		}
 	}
 
 	public class WWW : CustomYieldInstruction, IDisposable
@@ -137,10 +126,8 @@ namespace UnityEngine
 		}
 
 		public string url { get; private set; }
-		public bool isDone { get { return true; } }
 		public string error { get { return result.error; } }
 		public string text { get { return result.text; } }
-		public byte[] bytes { get { return result.body; } }
 
 		public Texture2D texture
 		{

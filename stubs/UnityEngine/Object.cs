@@ -15,11 +15,6 @@ namespace UnityEngine
 		internal bool destroyQueued;
 		public string name;
 
-		public int GetInstanceID()
-		{
-			return id;
-		}
-
 		static bool IsNull(Object o)
 		{
 			return ReferenceEquals(o, null) || o.destroyed;
@@ -77,21 +72,9 @@ namespace UnityEngine
 			Engine.DestroyNow(obj);
 		}
 
-		public static void DontDestroyOnLoad(Object obj)
-		{
-			GameObject go = obj is Component c ? c.gameObject : obj as GameObject;
-			if (go != null)
-				go.transform.root.gameObject.keep = true;
-		}
-
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			return (T)Engine.Clone(original, null);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			return (T)Engine.Clone(original, parent);
 		}
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -101,19 +84,6 @@ namespace UnityEngine
 			t.position = position;
 			t.rotation = rotation;
 			return copy;
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			T copy = Instantiate(original, position, rotation);
-			Transform t = copy is Component c ? c.transform : (copy as GameObject).transform;
-			t.SetParent(parent, true);
-			return copy;
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Instantiate<Object>(original, position, rotation);
 		}
 
 		public static T FindObjectOfType<T>() where T : Object
@@ -164,29 +134,14 @@ namespace UnityEngine
 		DontRequireReceiver
 	}
 
-	public enum PrimitiveType
-	{
-		Sphere,
-		Capsule,
-		Cylinder,
-		Cube,
-		Plane,
-		Quad
-	}
-
 	public partial class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool keep;
 		internal bool asset;
 		bool active = true;
 		public string tag = "Untagged";
 		public int layer;
 		public Transform transform { get; private set; }
-
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name)
 		{
@@ -195,12 +150,6 @@ namespace UnityEngine
 			transform = new RectTransform();
 			Attach(transform);
 			Engine.Register(this);
-		}
-
-		public GameObject(string name, params Type[] types) : this(name)
-		{
-			foreach (Type t in types)
-				AddComponent(t);
 		}
 
 		public GameObject gameObject
@@ -217,8 +166,6 @@ namespace UnityEngine
 		{
 			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-
-		public bool isStatic { get; set; }
 
 		internal void Attach(Component c)
 		{
@@ -238,11 +185,6 @@ namespace UnityEngine
 				Engine.Activate(this);
 			else if (was && !now)
 				Engine.Deactivate(this);
-		}
-
-		public bool CompareTag(string t)
-		{
-			return tag == t;
 		}
 
 		public T AddComponent<T>() where T : Component
@@ -268,14 +210,6 @@ namespace UnityEngine
 		{
 			foreach (Component c in components)
 				if (type.IsInstanceOfType(c) && !c.destroyed)
-					return c;
-			return null;
-		}
-
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (c.GetType().Name == type && !c.destroyed)
 					return c;
 			return null;
 		}
@@ -327,21 +261,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public void SendMessage(string methodName)
-		{
-			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			SendMessage(methodName, null, options);
-		}
-
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			bool received = false;
@@ -358,13 +277,6 @@ namespace UnityEngine
 				t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
 		}
 
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-		{
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform.children.ToArray())
-				child.gameObject.BroadcastMessage(methodName, value, options);
-		}
-
 		public static GameObject Find(string name)
 		{
 			if (name.Contains("/"))
@@ -377,11 +289,6 @@ namespace UnityEngine
 			return Engine.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
 
-		public static GameObject FindWithTag(string tag)
-		{
-			return FindGameObjectWithTag(tag);
-		}
-
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
 			return Engine.Live().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
@@ -390,13 +297,6 @@ namespace UnityEngine
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			return Engine.Live().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
-		}
-
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			GameObject go = new GameObject(type.ToString());
-			go.AddComponent<BoxCollider>();
-			return go;
 		}
 	}
 
@@ -432,39 +332,9 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
-		public Component GetComponent(string type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
-		public T[] GetComponents<T>()
-		{
-			return gameObject.GetComponents<T>();
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			return gameObject.GetComponentInChildren<T>();
-		}
-
-		public T GetComponentInChildren<T>(bool includeInactive)
-		{
-			return gameObject.GetComponentInChildren<T>(includeInactive);
-		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			return gameObject.GetComponentsInChildren<T>();
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			return gameObject.GetComponentsInChildren<T>(includeInactive);
 		}
 
 		public T GetComponentInParent<T>()
@@ -472,46 +342,10 @@ namespace UnityEngine
 			return gameObject.GetComponentInParent<T>();
 		}
 
-		public void SendMessage(string methodName)
-		{
-			gameObject.SendMessage(methodName);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			gameObject.SendMessage(methodName, value);
-		}
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			gameObject.SendMessage(methodName, value, options);
-		}
-
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			gameObject.SendMessage(methodName, options);
-		}
-
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			gameObject.SendMessageUpwards(methodName, value, options);
-		}
-
 		public void SendMessageUpwards(string methodName, SendMessageOptions options)
 		{
 			gameObject.SendMessageUpwards(methodName, null, options);
 		}
-
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-		{
-			gameObject.BroadcastMessage(methodName, value, options);
-		}
-	}
-
-	public enum Space
-	{
-		World,
-		Self
 	}
 
 	public partial class Transform : Component, IEnumerable
@@ -555,50 +389,6 @@ namespace UnityEngine
 				Engine.Deactivate(gameObject);
 		}
 
-		public Transform root
-		{
-			get { return parentT == null ? this : parentT.root; }
-		}
-
-		public int childCount
-		{
-			get { return children.Count; }
-		}
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
-		}
-
-		public int GetSiblingIndex()
-		{
-			return parentT == null ? 0 : parentT.children.IndexOf(this);
-		}
-
-		public void SetSiblingIndex(int index)
-		{
-			if (parentT == null)
-				return;
-			parentT.children.Remove(this);
-			parentT.children.Insert(Math.Min(index, parentT.children.Count), this);
-		}
-
-		public void SetAsLastSibling()
-		{
-			SetSiblingIndex(int.MaxValue);
-		}
-
-		public void SetAsFirstSibling()
-		{
-			SetSiblingIndex(0);
-		}
-
-		public void DetachChildren()
-		{
-			foreach (Transform c in children.ToArray())
-				c.SetParent(null, true);
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return children.ToList().GetEnumerator();
@@ -621,14 +411,6 @@ namespace UnityEngine
 			return Find(n);
 		}
 
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; t != null; t = t.parentT)
-				if (t == p)
-					return true;
-			return false;
-		}
-
 		public Vector3 lossyScale
 		{
 			get { return parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale); }
@@ -646,27 +428,10 @@ namespace UnityEngine
 			set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 forward
 		{
 			get { return rotation * Vector3.forward; }
 			set { rotation = Quaternion.LookRotation(value); }
-		}
-
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
 		}
 
 		public Vector3 up
@@ -684,54 +449,6 @@ namespace UnityEngine
 			Vector3 s = lossyScale;
 			Vector3 local = Quaternion.Inverse(rotation) * (p - position);
 			return new Vector3(s.x == 0 ? 0 : local.x / s.x, s.y == 0 ? 0 : local.y / s.y, s.z == 0 ? 0 : local.z / s.z);
-		}
-
-		public Vector3 TransformDirection(Vector3 d)
-		{
-			return rotation * d;
-		}
-
-		public Vector3 InverseTransformDirection(Vector3 d)
-		{
-			return Quaternion.Inverse(rotation) * d;
-		}
-
-		public void Translate(Vector3 v)
-		{
-			Translate(v, Space.Self);
-		}
-
-		public void Translate(Vector3 v, Space space)
-		{
-			position += space == Space.Self ? rotation * v : v;
-		}
-
-		public void Translate(float x, float y, float z)
-		{
-			Translate(new Vector3(x, y, z));
-		}
-
-		public void Rotate(Vector3 euler)
-		{
-			Rotate(euler, Space.Self);
-		}
-
-		public void Rotate(Vector3 euler, Space space)
-		{
-			if (space == Space.Self)
-				localRotation = localRotation * Quaternion.Euler(euler);
-			else
-				rotation = Quaternion.Euler(euler) * rotation;
-		}
-
-		public void Rotate(float x, float y, float z)
-		{
-			Rotate(new Vector3(x, y, z));
-		}
-
-		public void Rotate(Vector3 axis, float angle)
-		{
-			rotation = rotation * Quaternion.AngleAxis(angle, axis);
 		}
 
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
@@ -752,25 +469,10 @@ namespace UnityEngine
 			if (d.sqrMagnitude > 0f)
 				rotation = Quaternion.LookRotation(d);
 		}
-
-		public void LookAt(Vector3 target, Vector3 up)
-		{
-			LookAt(target);
-		}
 	}
 
 	public class RectTransform : Transform
 	{
-		public Vector2 anchoredPosition;
-		public Vector2 sizeDelta;
-		public Vector2 anchorMin;
-		public Vector2 anchorMax;
-		public Vector2 pivot;
-
-		public Rect rect
-		{
-			get { return new Rect(0, 0, sizeDelta.x, sizeDelta.y); }
-		}
 	}
 
 	public partial class Behaviour : Component
@@ -790,11 +492,6 @@ namespace UnityEngine
 				if (awoken && gameObject.activeInHierarchy)
 					Engine.Call(this, value ? "OnEnable" : "OnDisable");
 			}
-		}
-
-		public bool isActiveAndEnabled
-		{
-			get { return isEnabled && gameObject.activeInHierarchy; }
 		}
 
 		internal void ResetState()

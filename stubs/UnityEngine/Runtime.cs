@@ -13,23 +13,11 @@ namespace UnityEngine
 		public const float frame = 1f / 30f;
 		public static float timeScale = 1f;
 		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
 		public static int frameCount { get; private set; }
-		public static float fixedDeltaTime = 0.02f;
 
 		public static float deltaTime
 		{
 			get { return frame * timeScale; }
-		}
-
-		public static float unscaledDeltaTime
-		{
-			get { return frame; }
-		}
-
-		public static float realtimeSinceStartup
-		{
-			get { return unscaledTime; }
 		}
 
 		public static float timeSinceLevelLoad
@@ -43,14 +31,12 @@ namespace UnityEngine
 		{
 			frameCount++;
 			time += deltaTime;
-			unscaledTime += frame;
 		}
 
 		internal static void Reset()
 		{
 			timeScale = 1f;
 			time = 0f;
-			unscaledTime = 0f;
 			frameCount = 0;
 		}
 	}
@@ -63,16 +49,6 @@ namespace UnityEngine
 		public static void Log(object message)
 		{
 			sink("[log] " + message);
-		}
-
-		public static void Log(object message, Object context)
-		{
-			Log(message);
-		}
-
-		public static void LogWarning(object message)
-		{
-			sink("[warning] " + message);
 		}
 
 		public static void LogError(object message)
@@ -88,20 +64,12 @@ namespace UnityEngine
 		public static void DrawLine(Vector3 a, Vector3 b)
 		{
 		}
-
-		public static void DrawLine(Vector3 a, Vector3 b, Color c)
-		{
-		}
-
-		public static void DrawRay(Vector3 a, Vector3 d, Color c)
-		{
-		}
 	}
 
 	public enum KeyCode
 	{
-		None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Space, Return, Escape, Mouse0, Mouse1, Mouse2
+		E, G, I, K, L, R, Z,
+		Space
 	}
 
 	public static class Input
@@ -116,12 +84,6 @@ namespace UnityEngine
 		public static void Press(string key)
 		{
 			held.Add(key);
-		}
-
-		/// <summary>Host: set a virtual axis such as Horizontal.</summary>
-		public static void SetAxis(string axis, float value)
-		{
-			axes[axis] = value;
 		}
 
 		internal static void EndFrame()
@@ -144,89 +106,29 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode k) { return held.Contains(k.ToString()); }
 		public static bool GetKeyDown(KeyCode k) { return held.Contains(k.ToString()); }
 		public static bool GetKeyUp(KeyCode k) { return released.Contains(k.ToString()) && !held.Contains(k.ToString()); }
-		public static bool GetKey(string k) { return held.Contains(k.ToUpperInvariant()) || held.Contains(k); }
-		public static bool GetKeyDown(string k) { return GetKey(k); }
-		public static bool GetButton(string b) { return held.Contains(b); }
-		public static bool GetButtonDown(string b) { return held.Contains(b); }
-		public static bool GetButtonUp(string b) { return released.Contains(b) && !held.Contains(b); }
-		public static bool GetMouseButton(int i) { return held.Contains("Mouse" + i); }
 		public static bool GetMouseButtonDown(int i) { return held.Contains("Mouse" + i); }
-		public static bool GetMouseButtonUp(int i) { return released.Contains("Mouse" + i) && !held.Contains("Mouse" + i); }
-
-		public static float GetAxis(string a)
-		{
-			float v;
-			return axes.TryGetValue(a, out v) ? v : 0f;
-		}
-
-		public static float GetAxisRaw(string a)
-		{
-			return GetAxis(a);
-		}
-
-		public static int touchCount
-		{
-			get { return 0; }
-		}
 	}
 
 	public static class Screen
 	{
 		public static int width = 1280;
 		public static int height = 720;
-		public static int sleepTimeout;
-	}
-
-	public static class SleepTimeout
-	{
-		public const int NeverSleep = -1;
 	}
 
 	public enum SystemLanguage
 	{
 		English,
-		Vietnamese,
-		Unknown
-	}
-
-	public enum RuntimePlatform
-	{
-		Android,
-		IPhonePlayer,
-		WindowsEditor,
-		LinuxPlayer
-	}
-
-	public enum NetworkReachability
-	{
-		NotReachable,
-		ReachableViaCarrierDataNetwork,
-		ReachableViaLocalAreaNetwork
+		Vietnamese
 	}
 
 	public static class Application
 	{
 		public static int targetFrameRate = 30;
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
-		public static RuntimePlatform platform = RuntimePlatform.Android;
-		public static string identifier = "com.sniper.game";
-		public static string version = "1.0";
-		public static bool isEditor;
-		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-
-		public static string persistentDataPath
-		{
-			get { return Directory.GetCurrentDirectory(); }
-		}
 
 		public static string loadedLevelName
 		{
 			get { return SceneManagement.SceneManager.GetActiveScene().name; }
-		}
-
-		public static int loadedLevel
-		{
-			get { return SceneManagement.SceneManager.GetActiveScene().buildIndex; }
 		}
 
 		public static void LoadLevel(int index)
@@ -268,11 +170,6 @@ namespace UnityEngine
 		public static string deviceUniqueIdentifier
 		{
 			get { return Environment.GetEnvironmentVariable("DEVICE_ID") ?? Environment.MachineName; }
-		}
-
-		public static string deviceModel
-		{
-			get { return "Stand-in"; }
 		}
 	}
 
@@ -362,12 +259,6 @@ namespace UnityEngine
 				return go.GetComponent<T>();
 			return o as T;
 		}
-
-		public static T[] LoadAll<T>(string path) where T : Object
-		{
-			T one = Load<T>(path);
-			return one == null ? new T[0] : new[] { one };
-		}
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
@@ -380,50 +271,10 @@ namespace UnityEngine
 	{
 	}
 
-	[AttributeUsage(AttributeTargets.Field)]
-	public class HeaderAttribute : Attribute
-	{
-		public HeaderAttribute(string header)
-		{
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class RangeAttribute : Attribute
-	{
-		public RangeAttribute(float min, float max)
-		{
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class TooltipAttribute : Attribute
-	{
-		public TooltipAttribute(string tooltip)
-		{
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class SpaceAttribute : Attribute
-	{
-		public SpaceAttribute(float height)
-		{
-		}
-	}
-
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
 	{
 		public RequireComponent(Type type)
-		{
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public class AddComponentMenu : Attribute
-	{
-		public AddComponentMenu(string menu)
 		{
 		}
 	}
@@ -454,13 +305,6 @@ namespace UnityEngine.SceneManagement
 		{
 			AsyncOperation op = new AsyncOperation();
 			Engine.RequestLoad(buildIndex, op);
-			return op;
-		}
-
-		public static AsyncOperation LoadSceneAsync(string sceneName)
-		{
-			AsyncOperation op = new AsyncOperation();
-			Engine.RequestLoad(sceneName, op);
 			return op;
 		}
 	}
