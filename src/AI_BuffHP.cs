@@ -12,11 +12,8 @@ public class AI_BuffHP : MonoBehaviour
 	// Chosen value: seconds between two heals.
 	public float buffTime = 5f;
 
-	CharacterDamage myCD;
-
 	void OnEnable()
 	{
-		myCD = GetComponent<CharacterDamage>();
 		InvokeRepeating("buff", buffTime, buffTime);
 	}
 
@@ -27,18 +24,11 @@ public class AI_BuffHP : MonoBehaviour
 
 	void buff()
 	{
-		if (myCD.isDie)
-		{
-			return;
-		}
 		GameObject[] LIST_ENEMY = GameObject.FindGameObjectsWithTag("Flesh");
 		for (int i = 0; i < LIST_ENEMY.Length; i++)
 		{
 			CharacterDamage cd = LIST_ENEMY[i].GetComponent<CharacterDamage>();
-			if (cd != null && !cd.isDie && cd.hitPoints < cd.hitPointStart)
-			{
-				cd.hitPoints = Mathf.Min(cd.hitPoints + hpToBuff, cd.hitPointStart);
-			}
+			cd.hitPoints = Mathf.Min(cd.hitPoints + hpToBuff, cd.hitPointStart);
 		}
 	}
 }

@@ -54,8 +54,8 @@ public class GUIInGame : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the pause dialog and plays its animation; once it has played, PauseManager marks the
-	/// objectives met so far and stops the time.
+	/// Shows the pause dialog and starts its animation; PauseManager then marks the objectives met
+	/// so far and stops the time.
 	/// </summary>
 	public void Pause()
 	{

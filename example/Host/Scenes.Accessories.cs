@@ -39,16 +39,13 @@ namespace Host
 			}
 			accScreen = GameObject.Find("shopAccess");
 			AccessoriesController ac = accScreen.AddComponent<AccessoriesController>();
-			foreach (string name in accTexts)
-				Builder.Set(ac, name, b.Add<Text>(name, accScreen));
+			Parts(b, ac, accScreen, accTexts);
 			foreach (string name in accNotifis)
 				Builder.Set(ac, name, b.Add(name, accScreen, typeof(Image)));
 			ac.partOnDrop = b.Add<Image>("partOnDrop", accScreen);
 			ac.partOnDropBG = b.Add<Image>("partOnDropBG", accScreen);
 			b.lengths["accs"] = 5;
 			b.lengths["accsInLeft"] = 5;
-			for (int m = 1; m <= 4; m++)
-				b.lengths["map" + m + "Thumbl"] = 10;
 
 			ac.accsPartParent = Enumerable.Range(0, 4).Select(i => b.Add<Image>("part" + i, accScreen)).ToArray();
 			ac.accsPart = ac.accsPartParent.Select(p => b.Add<Image>("icon", p.gameObject)).ToArray();
@@ -70,8 +67,7 @@ namespace Host
 			ac.upgradeSuccess = b.Add("upgradeSuccess", accScreen, typeof(Image));
 			AccessoriUpgradeSuccess success = ac.upgradeSuccess.AddComponent<AccessoriUpgradeSuccess>();
 			success.ac = ac;
-			foreach (string name in successTexts)
-				Builder.Set(success, name, b.Add<Text>(name, ac.upgradeSuccess));
+			Parts(b, success, ac.upgradeSuccess, successTexts);
 			success.level = b.Add("level", ac.upgradeSuccess, typeof(Text), typeof(TweenScale)).GetComponent<Text>();
 			success.okBtn = b.Add("okBtn", ac.upgradeSuccess, typeof(Image));
 			success.icon = b.Add<Image>("icon", ac.upgradeSuccess);

@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -85,9 +83,9 @@ namespace Host
 				.Select(p => new Sprite { name = p.Key }).ToArray());
 			Parts(b, loadout, "backMain", "backGun");
 			loadout.backGun.SetActive(false);
-			Parts(selectGun, b, loadout, "allTap", "sniperTap", "machineTap", "nameOnBot", "damage", "range", "force",
+			Parts(b, loadout, selectGun, "allTap", "sniperTap", "machineTap", "nameOnBot", "damage", "range", "force",
 				"fireRate", "damageVal", "rangeVal", "forceVal", "fireRateVal");
-			Parts(main, b, loadout, "sniperEq", "machineEq", "sniperName", "machineName");
+			Parts(b, loadout, main, "sniperEq", "machineEq", "sniperName", "machineName");
 			loadout.hero = GameObject.Find("hero3D");
 			GameObject slots = b.Add("guns", selectGun);
 			loadout.GunUI = guns.Select((gun, i) =>
@@ -139,22 +137,6 @@ namespace Host
 			change.playerInfor = playerInfo;
 			change.backGun = loadout.backGun;
 			change.backMain = loadout.backMain;
-		}
-
-		static void Parts(Builder b, Component owner, params string[] fields)
-		{
-			Parts(owner.gameObject, b, owner, fields);
-		}
-
-		/// <summary>A child of parent per field of owner, named after it, with the field's component, set on the field.</summary>
-		static void Parts(GameObject parent, Builder b, Component owner, params string[] fields)
-		{
-			foreach (string field in fields)
-			{
-				Type type = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).FieldType;
-				GameObject go = b.Add(field, parent);
-				Builder.Set(owner, field, type == typeof(GameObject) ? go : go.AddComponent(type));
-			}
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -63,45 +62,45 @@ namespace Host
 			fps.painFadeObj = b.Add("PainFade", prefabs, typeof(PainFade));
 			fps.CrosshairGuiObj = b.Add("Crosshair", prefabs, typeof(GUITexture));
 			Builder.Set(fps, "healEff", b.Add("HealEffect", prefabs));
-			LevelParts(b, fps, ui, "HitPointLabel", "HitPointSlider", "ArmorLabel", "ArmorSlider");
+			Parts(b, fps, ui, "HitPointLabel", "HitPointSlider", "ArmorLabel", "ArmorSlider");
 			fps.AC = b.Add<AimController>("AimController", ui);
 			fps.AC.target = b.Add("target", fps.AC.gameObject, typeof(Image));
 			b.Add("txtHP", ui, typeof(Text));
 
 			UIGameController hud = b.Add<UIGameController>("UIGameController", ui);
-			LevelParts(b, hud, hud.gameObject, "log", "multi", "hsObj");
-			LevelParts(b, hud, hud.multi, "bigMultiImg", "smallMultiImg");
-			LevelParts(b, hud, hud.hsObj, "hsImg");
+			Parts(b, hud, hud.gameObject, "log", "multi", "hsObj");
+			Parts(b, hud, hud.multi, "bigMultiImg", "smallMultiImg");
+			Parts(b, hud, hud.hsObj, "hsImg");
 			hud.multi.AddComponent<Animator>();
 			hud.hsObj.AddComponent<Animator>();
 			b.lengths["multiBigSprites"] = b.lengths["multiSmallSprites"] = 8;
 
 			WinPopup win = b.Add<WinPopup>("winPopup", ui);
 			win.GOLDINCREA = 100 * map;
-			LevelParts(b, win, win.gameObject, "levelName", "ach1", "ach2", "ach3", "star1", "star2", "star3", "bigStar1", "bigStar2", "bigStar3",
+			Parts(b, win, win.gameObject, "levelName", "ach1", "ach2", "ach3", "star1", "star2", "star3", "bigStar1", "bigStar2", "bigStar3",
 				"gold", "txtExp", "level", "imageLogo", "sliderExp", "x2Btn", "extraPopup");
-			LevelParts(b, win, win.extraPopup, "goldBonus");
+			Parts(b, win, win.extraPopup, "goldBonus");
 			win.bgs = Enumerable.Range(0, 3).Select(i => b.Add<Image>("drop" + i, win.gameObject)).ToArray();
 			win.icons = win.bgs.Select(bg => b.Add<Image>("icon", bg.gameObject)).ToArray();
 			win.amount = win.bgs.Select(bg => b.Add<Text>("amount", bg.gameObject)).ToArray();
 			b.lengths["typeBgs"] = 4;
 			b.lengths["iconAccs"] = 5;
 			// The level-up popup shows while the win popup is scaled away, so it sits beside it.
-			LevelParts(b, win, ui, "levelUpGrid");
+			Parts(b, win, ui, "levelUpGrid");
 			win.levelUpGrid.AddComponent<TweenScale>();
-			LevelParts(b, win, win.levelUpGrid, "textLevelUp", "txtHPFrom", "txtHPTo", "txtArmorFrom", "txtArmorTo", "imgUpVIE", "imgUpENG");
+			Parts(b, win, win.levelUpGrid, "textLevelUp", "txtHPFrom", "txtHPTo", "txtArmorFrom", "txtArmorTo", "imgUpVIE", "imgUpENG");
 
 			LosePopup lose = b.Add<LosePopup>("losePopup", ui);
-			LevelParts(b, lose, lose.gameObject, "levelName", "logo");
+			Parts(b, lose, lose.gameObject, "levelName", "logo");
 
 			PauseManager pause = gui.GetComponent<PauseManager>();
 			GameObject pausePopup = b.Add("pausePopup", ui, typeof(TweenScale));
 			Builder.Set(pause, "pauseDialog", pausePopup);
 			Builder.Set(pause, "animationOBJ", pausePopup);
-			LevelParts(b, pause, pausePopup, "titleDialog", "taskContent", "subTaskContent", "star1", "star2", "star3", "star1Done", "star2Done", "star3Done");
+			Parts(b, pause, pausePopup, "titleDialog", "taskContent", "subTaskContent", "star1", "star2", "star3", "star1Done", "star2Done", "star3Done");
 
 			LoadingHelper loading = b.Add<LoadingHelper>("loading");
-			LevelParts(b, loading, loading.gameObject, "loadingStatus", "sliderLoading");
+			Parts(b, loading, loading.gameObject, "loadingStatus", "sliderLoading");
 
 			ReviewNewModelsController review = b.Add<ReviewNewModelsController>("ReviewModels");
 			review.name = "MAP" + map;
@@ -254,17 +253,6 @@ namespace Host
 			GameObject go = b.Add(name, parent);
 			go.transform.localPosition = at;
 			return go;
-		}
-
-		/// <summary>A child of parent per field of owner, named after it, with the field's Text or Image (or none), set on the field.</summary>
-		static void LevelParts(Builder b, Component owner, GameObject parent, params string[] fields)
-		{
-			foreach (string field in fields)
-			{
-				Type type = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).FieldType;
-				GameObject go = b.Add(field, parent);
-				Builder.Set(owner, field, type == typeof(GameObject) ? go : go.AddComponent(type));
-			}
 		}
 
 		/// <summary>Empties a field that Fill gave a placeholder, and removes the placeholder.</summary>

@@ -47,8 +47,6 @@ namespace Host
 			GameObject content = b.Add("mapContent", screen);
 			Builder.Set(mc, "mapContent", content.GetComponent<RectTransform>());
 			Builder.Set(mc, "levelUIs", Enumerable.Range(0, 10).Select(i => Level(b, content, i)).ToArray());
-			for (int m = 1; m <= 4; m++)
-				b.lengths["map" + m + "Thumbl"] = 10;
 
 			DropController dc = b.Add<DropController>("DC", screen);
 			dc.typeBgs = Sprites("WHITE", "GREEN", "BLUE", "PINK");

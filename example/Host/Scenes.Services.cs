@@ -31,7 +31,7 @@ namespace Host
 		}
 
 		/// <summary>FenrolorAds reading the server stand-in, with its banner panel and icon.</summary>
-		static FenrolorAds HouseAds(Builder b)
+		static void HouseAds(Builder b)
 		{
 			FenrolorAds ads = b.Add<FenrolorAds>("AWAds");
 			Builder.Set(ads, "domain", server + "ads.php");
@@ -43,7 +43,6 @@ namespace Host
 			Builder.Set(ads, "banner_Lanspace", b.Add<Image>("banner_Lanspace", banner));
 			GameObject icon = b.Add("icon", ads.gameObject, typeof(UI2DSprite));
 			Builder.Set(ads, "icon", icon);
-			return ads;
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -52,6 +53,9 @@ namespace Host
 			b.lengths["BGMusic"] = 3;
 			b.lengths["arrImgTab"] = 3;
 			b.lengths["arrTabTop"] = 3;
+			// The map thumbnails of MapController and AccessoriesController.
+			for (int m = 1; m <= 4; m++)
+				b.lengths["map" + m + "Thumbl"] = 10;
 			UIController ui = b.Add<UIController>("UIController");
 			foreach (string screen in menuScreens)
 				b.Add(screen);
@@ -94,6 +98,22 @@ namespace Host
 		static SetupLanguage.Lang Label(Builder b, SetupLanguage owner, string name, string vn, string en)
 		{
 			return new SetupLanguage.Lang { label = b.Add<Text>(name, owner.gameObject), vnString = vn, enString = en };
+		}
+
+		static void Parts(Builder b, Component owner, params string[] fields)
+		{
+			Parts(b, owner, owner.gameObject, fields);
+		}
+
+		/// <summary>A child of parent per field of owner, named after it, with the field's component (none for a GameObject), set on the field.</summary>
+		static void Parts(Builder b, Component owner, GameObject parent, params string[] fields)
+		{
+			foreach (string field in fields)
+			{
+				Type type = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).FieldType;
+				GameObject go = b.Add(field, parent);
+				Builder.Set(owner, field, type == typeof(GameObject) ? go : go.AddComponent(type));
+			}
 		}
 	}
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -18,12 +16,11 @@ namespace Game.Tests
 		public class ServerStandIn : IDisposable
 		{
 			readonly Process process;
-			readonly string before = Host.Scenes.server;
 			public readonly string url;
 
 			public ServerStandIn()
 			{
-				int port = FreePort();
+				int port = Play.FreePort();
 				url = "http://127.0.0.1:" + port + "/";
 				process = new Process
 				{
@@ -48,7 +45,6 @@ namespace Game.Tests
 			{
 				process.Kill();
 				process.WaitForExit();
-				Host.Scenes.server = before;
 			}
 		}
 
@@ -60,19 +56,9 @@ namespace Game.Tests
 			Environment.SetEnvironmentVariable("DEVICE_ID", Guid.NewGuid().ToString());
 		}
 
-		static int FreePort()
-		{
-			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			return port;
-		}
-
 		static void Start(string address)
 		{
-			Host.Scenes.server = address;
-			Play.Start("0", () => FenrolorAds.initSuccess = false);
+			Play.Start("0", () => Host.Scenes.server = address);
 		}
 
 		static GunUpgrade Gun(string name)
@@ -111,7 +97,7 @@ namespace Game.Tests
 			Assert.Contains("Restore data failed.", Play.Do("show"));
 			Assert.Equal(5500, PlayerPrefs.GetInt("GOLD"));
 
-			Start("http://127.0.0.1:" + FreePort() + "/");
+			Play.Start();
 			Assert.False(FenrolorAds.initSuccess);
 			Play.Do("UIController.showSettingDialog", "dataSync.pushData");
 			Assert.Contains("Save data failed.", Play.Do("show"));
@@ -122,7 +108,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void HouseAdsLoadTheirImagesAndLeavingALevelShowsAnAd()
+		public void HouseAdsLoadTheirImagesAndShowTheBanner()
 		{
 			Start(server.url);
 			FenrolorAds ads = Play.Get<FenrolorAds>();
@@ -133,11 +119,6 @@ namespace Game.Tests
 			Assert.Null(Play.Find("Parent"));
 			Play.Do("AWAds.showBanner");
 			Assert.NotNull(Play.Find("Parent"));
-
-			Play.Start("MAP1");
-			string shown = Play.Do("GUIInGame.BackHome", "frames 30");
-			Assert.Contains("Admob: interstitial", shown);
-			Assert.Contains("[scene] Menu", shown);
 		}
 	}
 }

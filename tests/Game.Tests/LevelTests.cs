@@ -266,7 +266,7 @@ namespace Game.Tests
 			StartLevel();
 			Play.Do("GUIInGame.Pause", "GUIInGame." + button);
 			Assert.True(Play.Find("loading").activeSelf);
-			Play.Do("frames 25");
+			Assert.Contains("Admob: interstitial", Play.Do("frames 25"));
 			Assert.Equal("Menu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 			Assert.True(Play.Find(screen).activeSelf);
 			Assert.Null(Play.Find("home"));

@@ -86,10 +86,10 @@ namespace Game.Tests
 		public void SavedVolumeAppliesAtTheNextStartAndTheSliderChangesIt()
 		{
 			Play.Start("OldMenu");
-			PlayerPrefs.Load();
+			PlayerPrefs.SetFloat("VolumeGame", 0.25f);
 			Engine.LoadScene("OldMenu");
 			Engine.Frames(2);
-			Assert.Equal(1f, Play.Get<AudioSource>().volume);
+			Assert.Equal(0.25f, Play.Get<AudioSource>().volume);
 			Play.Do("GUIMenu.VolumeButtonShow", "VolumeSlider.set_value 0.4", "GUIMenu.VolumeButton");
 			Assert.Equal(0.4f, Play.Get<AudioSource>().volume);
 			Assert.Equal(0.4f, PlayerPrefs.GetFloat("VolumeGame"));
@@ -163,9 +163,20 @@ namespace Game.Tests
 		public void ServicesLogTheScreenStartPushGiveAnAdIdAndTakeScreenshots()
 		{
 			Assert.Contains("Analytics: screen OldMenu", Play.Start("OldMenu"));
-			Assert.Contains("[screenshot] image1.png", Play.Do("key I"));
-			File.Delete("image1.png");
+			// The screenshot goes to the working folder: a temporary one, not the repository.
+			string folder = Directory.GetCurrentDirectory(), temp = Directory.CreateTempSubdirectory().FullName;
+			Directory.SetCurrentDirectory(temp);
+			try
+			{
+				Assert.Contains("[screenshot] image1.png", Play.Do("key I"));
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(folder);
+				Directory.Delete(temp, true);
+			}
 			Assert.Equal(2, PlayerPrefs.GetInt("image"));
+			typeof(GameCenter).GetField("IsInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 			string menu = Play.Start();
 			Assert.Contains("push started for app app-key", menu);
 			Assert.Contains("Analytics: screen Menu", menu);

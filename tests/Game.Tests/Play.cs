@@ -1,6 +1,7 @@
 using System;
 using System.IO;
-using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -14,9 +15,14 @@ namespace Game.Tests
 	/// </summary>
 	public static class Play
 	{
+		/// <summary>An address where no server listens, so that no test depends on what runs on the machine.</summary>
+		static readonly string noServer = "http://127.0.0.1:" + FreePort() + "/";
+
 		public static string Start(string scene = "0", Action before = null)
 		{
 			Engine.Reset();
+			Host.Scenes.server = noServer;
+			FenrolorAds.initSuccess = false;
 			Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json"));
 			PlayerPrefs.Load();
 			LoadingHelper.loadHome = LoadingHelper.restartGame = LoadingHelper.restartToRaTran = false;
@@ -56,6 +62,15 @@ namespace Game.Tests
 				Console.SetOut(old);
 			}
 			return w.ToString();
+		}
+
+		public static int FreePort()
+		{
+			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return port;
 		}
 
 		public static GameObject Find(string name)
