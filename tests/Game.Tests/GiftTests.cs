@@ -98,6 +98,13 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void MoreGamesPrintsTheStoreLink()
+		{
+			Play.Start();
+			Assert.Contains("[open url] https://play.google.com/store/apps/developer?id=", Play.Do("UIController.moreGame"));
+		}
+
+		[Fact]
 		public void QuestChapterPaysItsGiftsOnceAndOpensTheNextChapter()
 		{
 			Play.Start();
