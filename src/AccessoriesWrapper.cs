@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// The five accessories keyed by code, each loaded from PlayerPrefs ("Accessories" + code) when
@@ -28,42 +29,22 @@ public class AccessoriesWrapper
 
 	public int getTotalPower()
 	{
-		int total = 0;
-		foreach (Accessories acc in D.Values)
-		{
-			total += acc.getPower();
-		}
-		return total;
+		return D.Values.Sum(acc => acc.getPower());
 	}
 
 	public int getTotalHPBonus()
 	{
-		int total = 0;
-		foreach (Accessories acc in D.Values)
-		{
-			total += acc.getHpBonus();
-		}
-		return total;
+		return D.Values.Sum(acc => acc.getHpBonus());
 	}
 
 	public int getTotalArmorBonus()
 	{
-		int total = 0;
-		foreach (Accessories acc in D.Values)
-		{
-			total += acc.getArmorBonus();
-		}
-		return total;
+		return D.Values.Sum(acc => acc.getArmorBonus());
 	}
 
 	public double getTotalCritalBonus()
 	{
-		double total = 0;
-		foreach (Accessories acc in D.Values)
-		{
-			total += acc.getCritalBonus();
-		}
-		return total;
+		return D.Values.Sum(acc => acc.getCritalBonus());
 	}
 
 	/// <summary>
