@@ -372,6 +372,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 				string txtlevelTemp = gun.getCurLevel ().ToString () + "/" + gun.getMaxLevel ().ToString ();
 				
 				txtLevel.text = txtlevelTemp;
+				txtGoldUpgrade.text = gun.getGoldToUpgrade ().ToString ();
 				txtDameCur.text = gun.getCurentDame ().ToString ();
 				txtDameNext.text = gun.getNextDame (). ToString ();
 				objStar.SetActive(false);

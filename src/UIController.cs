@@ -131,6 +131,7 @@ public class UIController : BaseMonoBehaviour
         }
         TopController.ins.getSlider();
         monthGift.SetActive(true);
+        smallGiftDaily.SetActive(isNewDay());
     }
 
     void Update()

@@ -34,6 +34,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void DailyGiftIsOfferedOnlyOnANewDay()
+		{
+			Play.Start(before: () => PlayerPrefs.SetString("dk3_timeofgift", DateTime.Now.Day + "/" + DateTime.Now.Month + "/" + DateTime.Now.Year));
+			Assert.Null(Play.Find("home/smallGiftDaily"));
+			DateTime yesterday = DateTime.Now.AddDays(-1);
+			Play.Start(before: () => PlayerPrefs.SetString("dk3_timeofgift", yesterday.Day + "/" + yesterday.Month + "/" + yesterday.Year));
+			Assert.True(Play.Find("home/smallGiftDaily").activeSelf);
+		}
+
+		[Fact]
 		public void FreeGoldVideoAdds100AndShowsIt()
 		{
 			Play.Start();

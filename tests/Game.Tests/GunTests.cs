@@ -113,6 +113,7 @@ namespace Game.Tests
 			Assert.Equal(46, Level("AWP"));
 			Assert.True(Play.Find("gunUpgrade/btnUpgrade").activeSelf);
 			Assert.True(Play.Find("gunUpgrade/objMoon").activeSelf);
+			Assert.Contains("txtGoldUpgrade: 2750", Play.Do("show"));
 		}
 
 		[Fact]
