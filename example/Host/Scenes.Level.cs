@@ -51,9 +51,11 @@ namespace Host
 			GameObject cam = b.Add("Main Camera", look, typeof(Camera), typeof(CameraKick));
 			cam.tag = "MainCamera";
 			fps.weaponObj = b.Add("Weapons", cam, typeof(PlayerWeapons), typeof(WeaponEffects));
-			GameObject gun = b.Add("gun", fps.weaponObj, typeof(WeaponBehavior));
-			gun.tag = "gun";
-			gun.GetComponent<WeaponBehavior>().damage = 250f;
+			// PlayerWeapons arms the loadout's sniper and machine gun.
+			PlayerWeapons weapons = fps.weaponObj.GetComponent<PlayerWeapons>();
+			weapons.weaponOrder = new[] { b.Add("sniperGun", fps.weaponObj, typeof(WeaponBehavior)), b.Add("machineGun", fps.weaponObj, typeof(WeaponBehavior)) };
+			foreach (GameObject gun in weapons.weaponOrder)
+				gun.tag = "gun";
 			cam.GetComponent<CameraKick>().playerObj = player;
 			cam.GetComponent<CameraKick>().weaponObj = fps.weaponObj;
 			// What FPSPlayer instantiates: kept under an inactive root, as prefabs are.

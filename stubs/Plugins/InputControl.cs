@@ -1,4 +1,4 @@
-// Stand-in for the first-person kit's InputControl: the player's buttons, read from UnityEngine.Input keys (Space fires, Z zooms, E uses, R restarts).
+// Stand-in for the first-person kit's InputControl: the player's buttons, read from UnityEngine.Input keys (Space fires, Z zooms, E uses, R restarts, Q switches weapons).
 using UnityEngine;
 
 public class InputControl : MonoBehaviour
@@ -25,5 +25,10 @@ public class InputControl : MonoBehaviour
 	public bool restartHold
 	{
 		get { return Input.GetKey(KeyCode.R); }
+	}
+
+	public bool selectNextPress
+	{
+		get { return Input.GetKeyDown(KeyCode.Q); }
 	}
 }

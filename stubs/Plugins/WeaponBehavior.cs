@@ -23,6 +23,11 @@ public class WeaponBehavior : MonoBehaviour
 	/// True from a shot until this weapon's next update, so the enemies can hear it.
 	/// </summary>
 	[HideInInspector]public bool shooting;
+	/// <summary>
+	/// Set by PlayerWeapons for the loadout's machine gun; a shot with it ends the sniper-only
+	/// goal, a shot with the sniper the machine-gun-only one.
+	/// </summary>
+	[HideInInspector]public bool isMachineGun;
 
 	private InputControl InputComponent;
 	private bool fireHeld;
@@ -50,16 +55,34 @@ public class WeaponBehavior : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The player's save, where kills and headshots are added for player info.
+	/// </summary>
+	private static Player SavedPlayer()
+	{
+		Player player = new Player();
+		player.init();
+		return player;
+	}
+
+	/// <summary>
 	/// The first collider on the camera's forward line within range is hit; the CharacterDamage on
 	/// its object or a parent takes the damage. A collider tagged "HeadShot" also counts
-	/// a headshot for the level's goals and shows the headshot banner. A kill adds to the streak
-	/// of kills in a row, kept for the level's goals, and shows the multi-kill banner, or the
-	/// one-shot banner for an enemy killed from full hit points; a shot that hits no enemy ends
-	/// the streak.
+	/// a headshot for the level's goals and the player's save, and shows the headshot banner. A
+	/// kill is saved for the player and adds to the streak of kills in a row, kept for the level's
+	/// goals, and shows the multi-kill banner, or the one-shot banner for an enemy killed from full
+	/// hit points; a shot that hits no enemy ends the streak.
 	/// </summary>
 	private void Fire()
 	{
 		shooting = true;
+		if (isMachineGun)
+		{
+			Task.getInstance().ONLY_SNIPER_GUN = false;
+		}
+		else
+		{
+			Task.getInstance().ONLY_MACHINE_GUN = false;
+		}
 		Transform cam = Camera.main.transform;
 		RaycastHit hit;
 		CharacterDamage target = null;
@@ -68,6 +91,7 @@ public class WeaponBehavior : MonoBehaviour
 			if (hit.collider.tag == "HeadShot")
 			{
 				Task.getInstance().NUMBER_HEADSHOT++;
+				SavedPlayer().addHeadShoot(1);
 				UIGameController.ins.onHeadShot(false);
 			}
 			target = hit.collider.GetComponentInParent<CharacterDamage>();
@@ -82,6 +106,7 @@ public class WeaponBehavior : MonoBehaviour
 		if (target.isDie)
 		{
 			streak++;
+			SavedPlayer().addKill(1);
 			Task.getInstance().NUMBER_STREAK = Mathf.Max(Task.getInstance().NUMBER_STREAK, streak);
 			if (streak > 1)
 			{

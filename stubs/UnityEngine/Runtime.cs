@@ -68,7 +68,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		E, G, I, K, L, R, Z,
+		E, G, I, K, L, Q, R, Z,
 		Space
 	}
 

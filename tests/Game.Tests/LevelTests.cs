@@ -7,15 +7,24 @@ namespace Game.Tests
 {
 	public class LevelTests
 	{
-		/// <summary>Starts a level scene directly, with the new-enemies review already seen.</summary>
+		/// <summary>Starts a level scene directly, with the new-enemies review already seen and the AWP at level 43 (251 a hit).</summary>
 		static void StartLevel(string scene = "MAP1", Action before = null)
 		{
 			Play.Start(scene, () =>
 			{
 				for (int m = 1; m <= 4; m++)
 					PlayerPrefs.SetString("REVIEWEDMAP" + m, "yes");
+				Gun("AWP", 43);
 				before?.Invoke();
 			});
+		}
+
+		static void Gun(string name, int level)
+		{
+			GunUpgrade gun = new GunUpgrade { name = name };
+			gun.init();
+			gun.level = level;
+			gun.saveData();
 		}
 
 		static string Shoot(string target)
@@ -117,7 +126,7 @@ namespace Game.Tests
 			Assert.NotNull(Play.Find("Nurse"));
 			Assert.NotNull(Play.Find("MachineMan"));
 			string shot = Shoot("Soldier");
-			Assert.Contains("Soldier hit: 250 damage, 0 HP left", shot);
+			Assert.Contains("Soldier hit: 251 damage, 0 HP left", shot);
 			Assert.Contains("Soldier comes in", shot);
 			Assert.False(Enemy<CharacterDamage>("Soldier").hoisinh);
 			Assert.Null(Play.Find("Guard"));
@@ -176,6 +185,50 @@ namespace Game.Tests
 			Play.Do("frames 1", "key Z", "frames 10");
 			Assert.False(player.zoomed);
 			Assert.True(reticle.enabled);
+		}
+
+		[Fact]
+		public void AHitDoesTheEquippedSnipersDamageAtItsLevelRaisedByTheLuckyDamageBuff()
+		{
+			StartLevel(before: () =>
+			{
+				Gun("AWP", 10);
+				PlayerPrefs.SetString("LUCKYEFFECT", "{\"LE\":[{\"code\":\"ADDDAMAGE\",\"nameVN\":\"\",\"nameEN\":\"\",\"percent\":10}]}");
+			});
+			Play.Do("frames 20");
+			Assert.Contains("Soldier hit: 110 damage", Shoot("Soldier"));
+		}
+
+		[Fact]
+		public void TheSwitchKeyTakesOutTheEquippedMachineGunWhoseShotsEndTheSniperOnlyGoal()
+		{
+			StartLevel(before: () => new EquipGun { miniGun = "ANACODA", machineGun = "SCAR", sniperGun = "AWP" }.saveToPref());
+			Play.Do("frames 20", "key Q");
+			Assert.Contains("Soldier hit: 21 damage", Shoot("Soldier"));
+			Assert.False(Task.getInstance().ONLY_SNIPER_GUN);
+			Assert.True(Task.getInstance().ONLY_MACHINE_GUN);
+		}
+
+		[Fact]
+		public void AWinWithOnlyTheSniperMeetsTheSniperOnlyGoal()
+		{
+			StartLevel(before: () => PlayerPrefs.SetInt("SELECTLEVEL", 1));
+			WinLevel();
+			WinPopup win = Play.Get<WinPopup>();
+			Assert.Equal("Only use sniper gun", win.ach3.text);
+			Assert.True(win.star3.enabled);
+			Assert.False(Task.getInstance().ONLY_MACHINE_GUN);
+		}
+
+		[Fact]
+		public void KillsAndHeadshotsOfAWinAreSavedAndGiveThePlayersRank()
+		{
+			StartLevel(before: () => new Player("Tommy", 0, 0, 240, 50, 0.3, 61, 50, 295, 0, 0, 0, 0).saveData());
+			WinLevel();
+			string shown = Play.Do("GUIInGame.BackHome", "frames 25", "UIController.openInfoPlayer", "info.onDefaultClick", "show");
+			Assert.Contains("tabAttri_kill: 302", shown);
+			Assert.Contains("tabAttri_headhshot: 1", shown);
+			Assert.Contains("tabDefault_rank: Commissioned", shown);
 		}
 
 		[Fact]
