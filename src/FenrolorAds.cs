@@ -197,7 +197,7 @@ public class   FenrolorAds : MonoBehaviour {
 			{
 				Rect rec = new Rect(0,0,www.texture.width,www.texture.height);
 
-				icon.GetComponentInChildren<UI2DSprite>().sprite2D = Sprite.Create(www.texture,rec,new Vector2(0.5f,0.5f),100);
+				icon.GetComponentInChildren<UI2DSprite>(true).sprite2D = Sprite.Create(www.texture,rec,new Vector2(0.5f,0.5f),100);
 				isIconSuccess = true;
 				// The icon shows itself as soon as it loads. The banner waits for showBanner.
 				showAds(true,false);

@@ -95,9 +95,9 @@ public class GUINewMenu : MonoBehaviour
 
 	private void Start()
 	{
-		// This runs on first launch only: map 1's progress is not set yet (GUIMenu, in the same
-		// scene, may already have set FirstSetting). It seeds 1500 gold and the three starting guns.
-		if (!PlayerPrefs.HasKey("GameLevelMap1"))
+		// This runs on first launch only. Only HasKey is tested, so the stored value of
+		// FirstSetting does not matter. It seeds 1500 gold and the three starting guns.
+		if (!PlayerPrefs.HasKey("FirstSetting"))
 		{
 			PlayerPrefs.SetInt("GOLD", 1500);
 			PlayerPrefs.SetInt("Cash", 0);

@@ -60,7 +60,7 @@ namespace Host
 			}
 		}
 
-		/// <summary>Calls a public method of a component on the active object, as a button's OnClick does.</summary>
+		/// <summary>Calls a public method of a component on the active object, else of the object itself (SetActive), as a button's OnClick does.</summary>
 		public static void Call(string target, string arg)
 		{
 			int dot = target.LastIndexOf('.');
@@ -71,7 +71,7 @@ namespace Host
 				Console.WriteLine("no active object " + objectName);
 				return;
 			}
-			foreach (Component c in go.GetComponents<Component>())
+			foreach (object c in go.GetComponents<Component>().Append<object>(go))
 			{
 				MethodInfo m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
 					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));

@@ -4,10 +4,10 @@ using UnityEngine;
 namespace Host
 {
 	/// <summary>
-	/// Scene 1, the old NGUI menus: GUIMenu's 3D room (a camera drifting before the tables, the
-	/// mission, shop, equip and casino windows, the volume bar), GUINewMenu's panels (home, maps,
-	/// levels, the shop with WeaponController's gun list and preview, the popups) and the scene's
-	/// analytics and screenshot key.
+	/// The two versions of the old NGUI menu, each a scene of its own. Scene 1: GUIMenu's 3D room
+	/// (a camera drifting before the tables, the mission, shop, equip and casino windows, the volume
+	/// bar) and the scene's analytics and screenshot key. Scene 6: GUINewMenu's panels (home, maps,
+	/// levels, the shop with WeaponController's gun list and preview, the popups).
 	/// </summary>
 	public static partial class Scenes
 	{
@@ -63,7 +63,15 @@ namespace Host
 			b.Add<UISlider>("VolumeSlider", volume).value = 1f;
 			b.Add<TweenScale>("VolumeSlideForeground", volume);
 			b.Add<TweenScale>("VolumeThumb", volume);
+			b.Fill();
+			foreach (GameObject hidden in windows)
+				hidden.SetActive(false);
+		}
 
+		static partial void BuildNewMenu()
+		{
+			Builder b = new Builder();
+			b.Add("Main Camera", typeof(Camera), typeof(AudioSource)).tag = "MainCamera";
 			GUINewMenu newMenu = b.Add<GUINewMenu>("GUINewMenu");
 			b.Add<UISprite>("BG").spriteName = "bg";
 			GameObject mh1 = b.Add("MH1GO"), mh2 = b.Add("MH2GO"), lv = b.Add("MHLVGO"), mh3 = b.Add("MH3GO");
@@ -118,7 +126,7 @@ namespace Host
 			}).ToArray());
 
 			b.Fill();
-			foreach (GameObject hidden in windows.Concat(preview.guns.Skip(1)).Concat(new[] { mh2, lv, mh3, popUp, iap, progress, freeGold }))
+			foreach (GameObject hidden in preview.guns.Skip(1).Concat(new[] { mh2, lv, mh3, popUp, iap, progress, freeGold }))
 				hidden.SetActive(false);
 		}
 

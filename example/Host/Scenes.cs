@@ -19,6 +19,7 @@ namespace Host
 		{
 			Engine.RegisterScene(0, "Menu", BuildMenu);
 			Engine.RegisterScene(1, "OldMenu", () => BuildOldMenu());
+			Engine.RegisterScene(6, "NewMenu", () => BuildNewMenu());
 			for (int m = 1; m <= 4; m++)
 			{
 				int map = m;
@@ -28,6 +29,7 @@ namespace Host
 		}
 
 		static partial void BuildOldMenu();
+		static partial void BuildNewMenu();
 		static partial void BuildLevel(int map);
 		static partial void RegisterLevelPrefabs();
 		static partial void GunScreens(Builder b, bool filled);
@@ -61,10 +63,16 @@ namespace Host
 				b.Add(screen);
 			GameObject.Find("loading").AddComponent<LoadingHelper>();
 			TalkingController talk = b.Add<TalkingController>("talking");
-			Builder.Set(talk, "LIST_TALK", Story(DEFINE.TALK_DESEN.Keys));
-			Builder.Set(talk, "LIST_TALK1", Story(DEFINE.TALK_DESEN1.Keys));
-			Builder.Set(talk, "LIST_TALK2", Story(DEFINE.TALK_DESEN2.Keys));
-			Builder.Set(talk, "LIST_TALK3", Story(DEFINE.TALK_DESEN3.Keys));
+			// Who speaks each line, from DEFINE's story text: the commander (and Rox) on the left, Charlie on the right.
+			TalkingStep[] first = Story(DEFINE.TALK_DESEN.Keys, 1, 3);
+			first[7].isGirl = true;
+			Builder.Set(talk, "LIST_TALK", first);
+			Builder.Set(talk, "LIST_TALK1", Story(DEFINE.TALK_DESEN1.Keys, 3, 5));
+			Builder.Set(talk, "LIST_TALK2", Story(DEFINE.TALK_DESEN2.Keys, 1, 5));
+			Builder.Set(talk, "LIST_TALK3", Story(DEFINE.TALK_DESEN3.Keys, 0, 2, 4, 6));
+			// The tutorial that the end of the first conversation opens, beside the talk.
+			GameObject tutorial = b.Add("tutorial");
+			Builder.Set(talk, "tutorial", tutorial);
 			SetupLanguage language = b.Add<SetupLanguage>("SetupLanguage");
 			language.LABEL = new[]
 			{
@@ -82,6 +90,7 @@ namespace Host
 			foreach (GameObject go in Builder.Get<GameObject[]>(ui, "arrTabTop"))
 				go.SetActive(false);
 			GameObject.Find("talking").SetActive(false);
+			tutorial.SetActive(false);
 			GunScreens(b, true);
 			AccessoryScreens(b, true);
 			MapScreens(b, true);
@@ -89,10 +98,10 @@ namespace Host
 			ServiceParts(b, true);
 		}
 
-		/// <summary>A conversation of the story: its lines alternate between the commander and Charlie.</summary>
-		static TalkingStep[] Story(System.Collections.Generic.IEnumerable<int> ids)
+		/// <summary>A conversation of the story: Charlie speaks the lines given, the left speaker the others.</summary>
+		static TalkingStep[] Story(System.Collections.Generic.IEnumerable<int> ids, params int[] charlie)
 		{
-			return ids.Select(id => new TalkingStep { id = id, leftPerson = id % 2 == 0 }).ToArray();
+			return ids.Select(id => new TalkingStep { id = id, leftPerson = !charlie.Contains(id) }).ToArray();
 		}
 
 		static SetupLanguage.Lang Label(Builder b, SetupLanguage owner, string name, string vn, string en)

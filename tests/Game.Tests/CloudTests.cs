@@ -99,6 +99,7 @@ namespace Game.Tests
 
 			Play.Start();
 			Assert.False(FenrolorAds.initSuccess);
+			Assert.Null(Play.Find("AWAds/icon"));
 			Play.Do("UIController.showSettingDialog", "dataSync.pushData");
 			Assert.Contains("Save data failed.", Play.Do("show"));
 			Play.Do("dataSync.getData");

@@ -19,6 +19,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void StoryLinesShowOnTheirSpeakersSideAndTheEndOpensTheTutorial()
+		{
+			Play.Start();
+			Play.Do("talking.nextOnlcik", "talking.nextOnlcik", "talking.nextOnlcik", "talking.nextOnlcik");
+			Assert.Contains("talking/talkLeft: " + DEFINE.TALK_DESEN[5], Play.Do("talking.nextOnlcik", "show"));
+			Play.Do("talking.nextOnlcik", "talking.nextOnlcik");
+			Assert.Equal("girl", Play.Find("talking/personLeft").GetComponent<UnityEngine.UI.Image>().sprite.name);
+			Assert.Null(Play.Find("tutorial"));
+			Play.Do("talking.nextOnlcik");
+			Assert.True(Play.Find("tutorial").activeSelf);
+			Assert.Null(Play.Find("talking"));
+		}
+
+		[Fact]
 		public void SecondStartKeepsWhatWasSaved()
 		{
 			Play.Start();
@@ -36,6 +50,8 @@ namespace Game.Tests
 			Play.Do("UIController.openGun");
 			Assert.True(Play.Find("shop").activeSelf);
 			Assert.False(home.activeSelf);
+			Play.Do("shop.SetActive false");
+			Assert.Null(Play.Find("shop"));
 			Play.Do("UIController.openmap1");
 			Assert.True(home.activeSelf);
 			Play.Do("UIController.openSelectMap");
@@ -51,6 +67,8 @@ namespace Game.Tests
 			Assert.True(Play.Find("shopAccess").activeSelf);
 			Play.Do("UIController.showSettingDialog");
 			Assert.True(Play.Find("settingDialog").activeSelf);
+			Play.Do("settingDialog.SetActive false");
+			Assert.Null(Play.Find("settingDialog"));
 			Play.Do("UIController.NavigateTab 1");
 			GameObject[] tabs = Host.Builder.Get<GameObject[]>(UIController.ins, "arrTabTop");
 			Assert.False(tabs[0].activeSelf);

@@ -23,6 +23,8 @@ namespace Game.Tests
 			Play.Start("OldMenu");
 			Assert.Equal(2000, PlayerPrefs.GetInt("Gold"));
 			Assert.Equal(1, PlayerPrefs.GetInt("Casino"));
+			Assert.Equal("XM8", PlayerPrefs.GetString("NameGun1"));
+			Assert.False(PlayerPrefs.HasKey("GOLD"));
 			Play.Do(TapTable, "GUIMenu.ShowWindown");
 			Assert.Null(Play.Find("MissionGUI"));
 			Play.Do("frames 20", "GUIMenu.ShowWindown");
@@ -96,10 +98,12 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void GUINewMenuChoosesMapAndLevelAndPreviewsGuns()
+		public void GUINewMenuSeedsItsOwnFirstRunThenChoosesMapAndLevelAndPreviewsGuns()
 		{
-			Play.Start("OldMenu");
+			Play.Start("NewMenu");
 			Assert.Equal(1500, PlayerPrefs.GetInt("GOLD"));
+			Assert.Equal("M16", PlayerPrefs.GetString("NameGun1"));
+			Assert.False(PlayerPrefs.HasKey("Casino"));
 			Play.Do("GUINewMenu.PlayBtnMh1", "GUINewMenu.ChooseMission MH2GO/1");
 			Assert.NotNull(Play.Find("MHLVGO/1/Lock1"));
 			Play.Do("GUINewMenu.ChooseLVBtn MHLVGO/3");
@@ -118,7 +122,7 @@ namespace Game.Tests
 		[Fact]
 		public void IAPButtonsOnlyShowProgressAndFreeGoldAddsAThousand()
 		{
-			Play.Start("OldMenu");
+			Play.Start("NewMenu");
 			string shown = Play.Do("GUINewMenu.IAPButton", "GUINewMenu.IAP_3000G", "frames 3", "show");
 			Assert.Contains("Gold_View_IAP: 1500", shown);
 			Assert.Contains("IAPload: PROGESSING...", shown);
@@ -132,7 +136,11 @@ namespace Game.Tests
 		[Fact]
 		public void MapTwoOpensPastLevelFourAndLevelsBelowTheMaxShowStars()
 		{
-			Play.Start("OldMenu", () => PlayerPrefs.SetInt("GameLevelMap1", 5));
+			Play.Start("NewMenu", () =>
+			{
+				PlayerPrefs.SetInt("FirstSetting", 0);
+				PlayerPrefs.SetInt("GameLevelMap1", 5);
+			});
 			Assert.Equal(1, PlayerPrefs.GetInt("GameLevelMap2"));
 			Assert.False(PlayerPrefs.HasKey("GameLevelMap3"));
 			Play.Do("GUINewMenu.PlayBtnMh1", "GUINewMenu.ChooseMap 1");
@@ -148,6 +156,8 @@ namespace Game.Tests
 			Play.Start("OldMenu");
 			Play.Capture(() =>
 			{
+				Engine.LoadScene("NewMenu");
+				Engine.Frames(2);
 				Engine.LoadScene(0);
 				Engine.Frames(2);
 			});
