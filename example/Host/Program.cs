@@ -46,6 +46,12 @@ namespace Host
 					Input.Press(arg);
 					Engine.Frame();
 					break;
+				case "tap":
+					string[] xy = arg.Split(' ');
+					Input.mousePosition = xy.Length == 2 ? new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0f) : ScreenPoint(GameObject.Find(arg).transform.position);
+					Input.Press("Mouse0");
+					Engine.Frame();
+					break;
 				case "show":
 					Show();
 					break;
@@ -58,6 +64,15 @@ namespace Host
 					Engine.Frame();
 					break;
 			}
+		}
+
+		/// <summary>Where a point shows on the screen: the main camera's ScreenPointToRay turned around.</summary>
+		static Vector3 ScreenPoint(Vector3 world)
+		{
+			Camera cam = Camera.main;
+			Vector3 d = Quaternion.Inverse(cam.transform.rotation) * (world - cam.transform.position);
+			float h = (float)Math.Tan(cam.fieldOfView * 0.5f * Mathf.Deg2Rad);
+			return new Vector3((d.x / d.z / h * Screen.height / Screen.width + 1f) * Screen.width / 2f, (d.y / d.z / h + 1f) * Screen.height / 2f, 0f);
 		}
 
 		/// <summary>Calls a public method of a component on the active object, else of the object itself (SetActive), as a button's OnClick does.</summary>

@@ -25,12 +25,12 @@ namespace Host
 			GameObject posView = b.Add("PosView");
 			posView.transform.position = new Vector3(49f, 25f, 0f);
 			cam.transform.LookAt(posView.transform);
-			// The tables: only the one at PosView lies on the camera's line of sight.
+			// The tables, all in the camera's view: Mission at PosView, the others around it.
 			Table(b, "Mission", new Vector3(49f, 25f, 0f));
-			Table(b, "Shop", new Vector3(80f, 25f, 0f));
-			Table(b, "Equip", new Vector3(20f, 25f, 0f));
-			Table(b, "Casino", new Vector3(49f, 60f, 0f));
-			Table(b, "MoreGame", new Vector3(49f, -10f, 0f));
+			Table(b, "Shop", new Vector3(64f, 25f, 0f));
+			Table(b, "Equip", new Vector3(34f, 25f, 0f));
+			Table(b, "Casino", new Vector3(49f, 36f, 0f));
+			Table(b, "MoreGame", new Vector3(49f, 14f, 0f));
 			b.Add("MissionBtnView").transform.position = new Vector3(20f, 25f, -10f);
 			b.Add("ShopBtnView").transform.position = new Vector3(80f, 25f, -10f);
 			b.Add("EquipBtnView").transform.position = new Vector3(20f, 25f, 10f);

@@ -162,6 +162,8 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float aspect = 16f / 9f;
+		/// <summary>The vertical field of view, in degrees.</summary>
+		public float fieldOfView = 60f;
 
 		public static Camera main
 		{
@@ -172,9 +174,16 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// A plain perspective projection: the ray from the camera through the screen point, the
+		/// field of view spanning Screen's height and the screen's centre on the camera's forward line.
+		/// </summary>
 		public Ray ScreenPointToRay(Vector3 p)
 		{
-			return new Ray(transform.position, transform.forward);
+			float h = (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			float x = (2f * p.x / Screen.width - 1f) * h * Screen.width / Screen.height;
+			float y = (2f * p.y / Screen.height - 1f) * h;
+			return new Ray(transform.position, transform.rotation * new Vector3(x, y, 1f));
 		}
 	}
 

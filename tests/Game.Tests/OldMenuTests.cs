@@ -14,8 +14,7 @@ namespace Game.Tests
 			return SceneManager.GetActiveScene().name;
 		}
 
-		/// <summary>A tap: the camera's ray hits the table at PosView.</summary>
-		const string TapTable = "key Mouse0";
+		const string TapTable = "tap Mission";
 
 		[Fact]
 		public void GUIMenuFirstRunThenMissionTableStartsTheLevelScene()
@@ -70,9 +69,7 @@ namespace Game.Tests
 		public void ShopWindowOpensAfterItsLoadingAndCloseReturnsToTheTables()
 		{
 			Play.Start("OldMenu");
-			Play.Find("Shop").transform.position = Play.Find("PosView").transform.position;
-			Play.Find("Mission").transform.position = new Vector3(0f, -100f, 0f);
-			Play.Do(TapTable, "frames 20", "GUIMenu.ShowWindown", "frames 12");
+			Play.Do("tap Shop", "frames 20", "GUIMenu.ShowWindown", "frames 12");
 			Assert.Null(Play.Find("ShopGUI"));
 			Assert.True(Play.Find("FakeLoadingSprite").GetComponent<UISprite>().enabled);
 			Play.Do("frames 12");
@@ -80,8 +77,28 @@ namespace Game.Tests
 			Assert.Null(Play.Find("Logo"));
 			Play.Do("GUIMenu.CloseShop", "frames 10");
 			Assert.Null(Play.Find("ShopGUI"));
-			Play.Do(TapTable, "frames 20", "GUIMenu.ShowWindown", "frames 24");
+			Play.Do("tap Shop", "frames 20", "GUIMenu.ShowWindown", "frames 24");
 			Assert.NotNull(Play.Find("ShopGUI"));
+		}
+
+		[Theory]
+		[InlineData("Equip", "EquipGUI")]
+		[InlineData("Casino", "CasinoGUI")]
+		public void TappingATableOpensItsWindow(string table, string window)
+		{
+			Play.Start("OldMenu");
+			Play.Do("tap " + table, "frames 20", "GUIMenu.ShowWindown", "frames 24");
+			Assert.NotNull(Play.Find(window));
+		}
+
+		[Fact]
+		public void TappingMoreGameOpensItsLinkAndEmptyGroundOpensNothing()
+		{
+			Play.Start("OldMenu");
+			Assert.Contains("[open url]", Play.Do("tap MoreGame"));
+			Play.Do("tap 10 10", "frames 20", "GUIMenu.ShowWindown", "frames 24");
+			foreach (string window in new[] { "MissionGUI", "ShopGUI", "EquipGUI", "CasinoGUI" })
+				Assert.Null(Play.Find(window));
 		}
 
 		[Fact]
