@@ -90,13 +90,7 @@ namespace Game.Tests
 		[Fact]
 		public void UpgradeNeedsTheGoldAndLevel45PromotesForFree()
 		{
-			Fresh(() =>
-			{
-				GunUpgrade awp = new GunUpgrade { name = "AWP" };
-				awp.init();
-				awp.level = 44;
-				awp.saveData();
-			});
+			Fresh(() => Play.Gun("AWP", 44));
 			PlayerPrefs.SetInt("GOLD", 100);
 			string shown = Play.Do("UIController.upgradeGUN", "gunUpgrade.upgrade", "show");
 			Assert.Contains("You can not enought money", shown);

@@ -14,17 +14,9 @@ namespace Game.Tests
 			{
 				for (int m = 1; m <= 4; m++)
 					PlayerPrefs.SetString("REVIEWEDMAP" + m, "yes");
-				Gun("AWP", 43);
+				Play.Gun("AWP", 43);
 				before?.Invoke();
 			});
-		}
-
-		static void Gun(string name, int level)
-		{
-			GunUpgrade gun = new GunUpgrade { name = name };
-			gun.init();
-			gun.level = level;
-			gun.saveData();
 		}
 
 		static string Shoot(string target)
@@ -192,7 +184,7 @@ namespace Game.Tests
 		{
 			StartLevel(before: () =>
 			{
-				Gun("AWP", 10);
+				Play.Gun("AWP", 10);
 				PlayerPrefs.SetString("LUCKYEFFECT", "{\"LE\":[{\"code\":\"ADDDAMAGE\",\"nameVN\":\"\",\"nameEN\":\"\",\"percent\":10}]}");
 			});
 			Play.Do("frames 20");

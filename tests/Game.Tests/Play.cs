@@ -73,6 +73,15 @@ namespace Game.Tests
 			return port;
 		}
 
+		/// <summary>Saves a gun at the given level, as its upgrades would.</summary>
+		public static void Gun(string name, int level)
+		{
+			GunUpgrade gun = new GunUpgrade { name = name };
+			gun.init();
+			gun.level = level;
+			gun.saveData();
+		}
+
 		public static GameObject Find(string name)
 		{
 			return GameObject.Find(name);
