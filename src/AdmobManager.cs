@@ -47,6 +47,8 @@ public class AdmobManager : MonoBehaviour
     public void RequestInterstitial()
     {
         string adUnitIdinterstitial = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+        if (interstitial != null)
+            interstitial.Destroy();
         interstitial = new InterstitialAd(adUnitIdinterstitial);
         interstitial.OnAdLoaded += HandleInterstitialLoaded;
         interstitial.OnAdOpening += HandleInterstitialOpened;
@@ -236,8 +238,8 @@ public class AdmobManager : MonoBehaviour
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
         print("is closed.");
-        // Closing a rewarded video requests a new interstitial, not another video.
-        RequestInterstitial();
+        // A rewarded video can be shown only once, so the next one is loaded here.
+        rewardBasedVideo.LoadAd(new AdRequest.Builder().Build(), "YOUR_REWARDED_VIDEO_AD_UNIT_ID");
     }
 
     public void HandleRewardBasedVideoLeftApplication(object sender, EventArgs args)

@@ -15,7 +15,7 @@ public class CallApiHelper : MonoBehaviour {
 		StartCoroutine (callApi (url, onSuccessCallback, onFailCallback));
 		// The timeout runs alongside the request. After 10 s without success, it stops every
 		// coroutine on this component, including the request.
-		StartCoroutine (setTimeOut (onTimeOut));
+		StartCoroutine ("setTimeOut", onTimeOut);
 	}
 
 	public void startCallApi(string url,Dictionary<string,string> param ,Action<string> onSuccessCallback, Action<string> onFailCallback){
@@ -24,12 +24,12 @@ public class CallApiHelper : MonoBehaviour {
 		url += "?";
 
 		foreach (KeyValuePair<string,string> kvp in param) {
-			url += kvp.Key +"=" + kvp.Value +"&";
+			url += kvp.Key +"=" + WWW.EscapeURL (kvp.Value) +"&";
 		}
 		url = url.Trim (new char[]{'&'});
 
 		StartCoroutine (callApi (url, onSuccessCallback, onFailCallback));
-		StartCoroutine (setTimeOut (onTimeOut));
+		StartCoroutine ("setTimeOut", onTimeOut);
 	}
 
 
@@ -54,6 +54,7 @@ public class CallApiHelper : MonoBehaviour {
 				onSuccessCallback (req.downloadHandler.text);
 			}
 		}
+		req.Dispose ();
 
 	}
 

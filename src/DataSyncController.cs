@@ -161,6 +161,7 @@ public class DataSyncController : MonoBehaviour {
                     status.text = "Restore data successed !";
                 }
                 okBtn.SetActive(true);
+                okBtn.GetComponent<Button>().onClick.RemoveAllListeners();
                 okBtn.GetComponent<Button>().onClick.AddListener(() => {
                     onOkCick(); 
                 });

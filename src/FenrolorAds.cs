@@ -25,6 +25,7 @@ public class   FenrolorAds : MonoBehaviour {
 	public static bool initSuccess;
 	[SerializeField] GameObject Parent;
 	[SerializeField] Image banner_Lanspace;
+	[SerializeField] Image banner_Portrait;
 	[SerializeField] GameObject icon;
 	public bool isIconSuccess;
 	public bool isBannerSuccess;
@@ -173,13 +174,17 @@ public class   FenrolorAds : MonoBehaviour {
 			if(www.error == null)
 			{
 				// The sprite has its pivot at the centre and uses 100 pixels per unit.
-				Rect rec = new Rect(0,0,www.texture.width,www.texture.height);
+				Texture2D texture = www.texture;
+				Rect rec = new Rect(0,0,texture.width,texture.height);
 
-				// The sprite is assigned only in landscape mode, but isBannerSuccess is set in
-				// both modes.
+				// The sprite goes to the banner image of the mode whose picture was downloaded.
 				if(isLanspace)
 				{
-					banner_Lanspace.GetComponentInChildren<Image>().sprite = Sprite.Create(www.texture,rec,new Vector2(0.5f,0.5f),100);
+					banner_Lanspace.GetComponentInChildren<Image>().sprite = Sprite.Create(texture,rec,new Vector2(0.5f,0.5f),100);
+				}
+				else
+				{
+					banner_Portrait.GetComponentInChildren<Image>().sprite = Sprite.Create(texture,rec,new Vector2(0.5f,0.5f),100);
 				}
 				isBannerSuccess = true;
 			}
@@ -195,9 +200,10 @@ public class   FenrolorAds : MonoBehaviour {
 
 			if(www.error == null)
 			{
-				Rect rec = new Rect(0,0,www.texture.width,www.texture.height);
+				Texture2D texture = www.texture;
+				Rect rec = new Rect(0,0,texture.width,texture.height);
 
-				icon.GetComponentInChildren<UI2DSprite>(true).sprite2D = Sprite.Create(www.texture,rec,new Vector2(0.5f,0.5f),100);
+				icon.GetComponentInChildren<UI2DSprite>(true).sprite2D = Sprite.Create(texture,rec,new Vector2(0.5f,0.5f),100);
 				isIconSuccess = true;
 				// The icon shows itself as soon as it loads. The banner waits for showBanner.
 				showAds(true,false);

@@ -41,6 +41,7 @@ namespace Host
 			GameObject banner = b.Add("Parent", ads.gameObject, typeof(Image));
 			Builder.Set(ads, "Parent", banner);
 			Builder.Set(ads, "banner_Lanspace", b.Add<Image>("banner_Lanspace", banner));
+			Builder.Set(ads, "banner_Portrait", b.Add<Image>("banner_Portrait", banner));
 			// FenrolorAds shows the icon itself once its image has loaded.
 			GameObject icon = b.Add("icon", ads.gameObject, typeof(UI2DSprite));
 			Builder.Set(ads, "icon", icon);

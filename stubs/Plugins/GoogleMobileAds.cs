@@ -109,6 +109,17 @@ namespace GoogleMobileAds.Api
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
 			Engine.ApplicationPause(false);
 		}
+
+		/// <summary>
+		/// Releases the ad: it is no longer loaded and reports nothing more.
+		/// </summary>
+		public void Destroy()
+		{
+			loaded = false;
+			OnAdLoaded = null;
+			OnAdOpening = null;
+			OnAdClosed = null;
+		}
 	}
 
 	public class RewardBasedVideoAd

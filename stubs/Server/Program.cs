@@ -79,7 +79,7 @@ public class Program
 	}
 
 	/// <summary>
-	/// The game puts values in the query unencoded, so only %XX escapes are undone ('+' stays).
+	/// Undoes the game's URL escapes as PHP's $_GET does: %XX, and '+' for a space.
 	/// </summary>
 	static Dictionary<string, string> parseQuery(string query)
 	{
@@ -89,11 +89,11 @@ public class Program
 			int eq = pair.IndexOf('=');
 			if (eq < 0)
 			{
-				values[Uri.UnescapeDataString(pair)] = string.Empty;
+				values[WebUtility.UrlDecode(pair)] = string.Empty;
 			}
 			else
 			{
-				values[Uri.UnescapeDataString(pair.Substring(0, eq))] = Uri.UnescapeDataString(pair.Substring(eq + 1));
+				values[WebUtility.UrlDecode(pair.Substring(0, eq))] = WebUtility.UrlDecode(pair.Substring(eq + 1));
 			}
 		}
 		return values;

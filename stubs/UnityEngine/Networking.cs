@@ -142,5 +142,11 @@ namespace UnityEngine
 		public void Dispose()
 		{
 		}
+
+		/// <summary>Escapes a string for a URL as Unity does: UTF-8 bytes as %XX, a space as '+'.</summary>
+		public static string EscapeURL(string s)
+		{
+			return System.Net.WebUtility.UrlEncode(s);
+		}
 	}
 }

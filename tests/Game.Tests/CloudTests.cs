@@ -3,12 +3,14 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
 {
 	/// <summary>
-	/// Cloud save and restore and the house ads, against the server stand-in started for these tests.
+	/// Cloud save and restore and the house ads, against the server stand-in started for these tests,
+	/// and the video ads.
 	/// </summary>
 	public class CloudTests : IClassFixture<CloudTests.ServerStandIn>
 	{
@@ -90,6 +92,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ARestoreTenSecondsAfterASaveAndADeviceNameWithSymbolsGetTheirOwnSave()
+		{
+			string device = Guid.NewGuid() + " & Tom";
+			Environment.SetEnvironmentVariable("DEVICE_ID", device);
+			Start(server.url);
+			Play.Do("UIController.showSettingDialog", "dataSync.pushData", "frames 298", "dataSync.getData", "frames 2");
+			Assert.Contains("Restore data successed !", Play.Do("show"));
+			Environment.SetEnvironmentVariable("DEVICE_ID", device.Replace("Tom", "Bob"));
+			Assert.Contains("Restore data failed.", Play.Do("dataSync.getData", "show"));
+		}
+
+		[Fact]
 		public void NothingSavedOrNoServerShowsTheFailure()
 		{
 			Start(server.url);
@@ -120,6 +134,15 @@ namespace Game.Tests
 			Assert.Null(Play.Find("Parent"));
 			Play.Do("AWAds.showBanner");
 			Assert.NotNull(Play.Find("Parent"));
+			Assert.NotNull(Play.Find("banner_Portrait").GetComponent<Image>().sprite);
+		}
+
+		[Fact]
+		public void AdmobLoadsTheNextVideoOnceOneIsWatched()
+		{
+			Play.Start("MAP1");
+			string shown = Play.Do("AdmobManager.showRewardVideo", "AdmobManager.showRewardVideo");
+			Assert.Equal(2, shown.Split("watched to the end").Length - 1);
 		}
 	}
 }

@@ -108,6 +108,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void QuestsSavedTodayAreKeptAndANewDayStartsTheDefaults()
+		{
+			Play.Start();
+			foreach (string code in QuestDefine.QuestDefault.Keys)
+				PlayerPrefs.SetString(code, "{\"code\":\"" + code + "\",\"done\":2}");
+			PlayerPrefs.SetString(TimeHelper.LASTDAY, DateTime.Now.ToString("yyyyMMdd"));
+			Assert.Equal(2, new QuestWrapper().D["KILL"].done);
+			PlayerPrefs.SetString(TimeHelper.LASTDAY, DateTime.Now.AddDays(-1).ToString("yyyyMMdd"));
+			Assert.Same(QuestDefine.QuestDefault["KILL"], new QuestWrapper().D["KILL"]);
+		}
+
+		[Fact]
 		public void MoreGamesPrintsTheStoreLink()
 		{
 			Play.Start();
