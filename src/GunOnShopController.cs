@@ -133,8 +133,8 @@ public class GunOnShopController : MonoBehaviour
             GunModels[oldID].SetActive(false);
         }
 
-        // This must be reset before setBars starts, because setBars cancels itself once all four
-        // bars have reported done.
+        // setBars counts the bars that are done afresh on each call, and cancels itself once all
+        // four are done in the same call.
         doneBar = 0;
 
         damageVal.text = curGun.damage + "";
@@ -269,6 +269,7 @@ public class GunOnShopController : MonoBehaviour
     /// </summary>
     public void setBars()
     {
+        doneBar = 0;
         if (oldGun != null && curGun != null)
         {
             setABar(oldGun.damage, curGun.damage, curGun.maxDame, damage);
@@ -301,7 +302,7 @@ public class GunOnShopController : MonoBehaviour
                 fillAmount += speed;
             }
 
-            if (fillAmount > p_news)
+            if (fillAmount >= p_news)
             {
                 fillAmount = p_news;
                 doneBar++;
@@ -317,7 +318,7 @@ public class GunOnShopController : MonoBehaviour
                 fillAmount -= speed;
             }
 
-            if (fillAmount < p_news)
+            if (fillAmount <= p_news)
             {
                 fillAmount = p_news;
                 doneBar++;

@@ -511,7 +511,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 		/// 700.
 		/// </summary>
 		public void setBars(){
-				
+				doneBar = 0;
 				
 				
 				if(gun != null){
@@ -541,7 +541,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 						if(cur < dist){
 								cur += step;
 						}
-						if(cur > dist){
+						if(cur >= dist){
 								cur = dist;
 								doneBar ++;
 						}
@@ -552,7 +552,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 						if(cur > dist){
 								cur -= step;
 						}
-						if(cur < dist){
+						if(cur <= dist){
 								cur = dist;
 								doneBar ++;
 						}

@@ -260,6 +260,7 @@ public class GunsOnSelectController : MonoBehaviour
     //Bar
     public void setBars()
     {
+        doneBar = 0;
         if (oldGun != null && curGunSelect != null)
         {
             setABar(oldGun.damage, curGunSelect.damage, curGunSelect.maxDame, damage);
@@ -275,8 +276,8 @@ public class GunsOnSelectController : MonoBehaviour
     }
 
     /// <summary>
-    /// Moves the bar 0.08 per call toward news/d and counts it as done once it is clamped to the
-    /// target. An unchanged stat counts as done at once.
+    /// Moves the bar 0.08 per call toward news/d and counts it as done in each call that leaves it
+    /// at the target. An unchanged stat counts as done at once.
     /// </summary>
     private void setABar(float old, float news, float d, Image sl)
     {
@@ -291,7 +292,7 @@ public class GunsOnSelectController : MonoBehaviour
                 fillAmount += speed;
             }
 
-            if (fillAmount > p_news)
+            if (fillAmount >= p_news)
             {
                 fillAmount = p_news;
                 doneBar++;
@@ -307,7 +308,7 @@ public class GunsOnSelectController : MonoBehaviour
                 fillAmount -= speed;
             }
 
-            if (fillAmount < p_news)
+            if (fillAmount <= p_news)
             {
                 fillAmount = p_news;
                 doneBar++;
