@@ -226,6 +226,11 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 				objStar.SetActive (true);
 				objMoon.SetActive (false);
 				btnUpgrade.SetActive (true);
+				btnLenDoi.SetActive (false);
+				limidStar.SetActive (false);
+				objNextStar.SetActive (true);
+				objStartToMoon.SetActive (false);
+				objMaxLevel.SetActive (false);
 				clearImageMoon_Limid ();
 				for (int i = 0; i < disableGO.Length; ++i) {
 						disableGO [i].SetActive (true);

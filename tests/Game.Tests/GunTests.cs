@@ -139,6 +139,11 @@ namespace Game.Tests
 			Assert.Equal(0, PlayerPrefs.GetInt("GOLD"));
 			Assert.True(Play.Find("gunUpgrade/btnLenDoi").activeSelf);
 			Assert.Null(Play.Find("gunUpgrade/btnUpgrade"));
+			Play.Do("gunUpgrade.onChange btnSCAR");
+			Assert.Null(Play.Find("gunUpgrade/btnLenDoi"));
+			Assert.Null(Play.Find("gunUpgrade/limidStar"));
+			Assert.True(Play.Find("gunUpgrade/btnUpgrade").activeSelf);
+			Play.Do("gunUpgrade.onChange btnAWP");
 			Play.Do("gunUpgrade.LenDoi");
 			Assert.Equal(46, Level("AWP"));
 			Assert.True(Play.Find("gunUpgrade/btnUpgrade").activeSelf);
