@@ -71,13 +71,13 @@ public class ItemUI : MonoBehaviour {
             // The equip button is shown first, then EQed is turned on if any slot holds this code.
             if(EQed != null) {
                 EQed.SetActive(false);
-                if (equipBtn != null) {
-                    equipBtn.SetActive(true);
-                }
+            }
+            if (equipBtn != null) {
+                equipBtn.SetActive(true);
             }
             string[] equiptedItem = ItemManager.EqI.SLOT;
             for(int i = 0; i < equiptedItem.Length; i++) {
-                if (equiptedItem[i].Equals(code)) {
+                if (equiptedItem[i].Equals(code) && EQed != null) {
                     EQed.SetActive(true);
                     break;
                 }

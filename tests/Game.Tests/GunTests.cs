@@ -229,6 +229,12 @@ namespace Game.Tests
 			Assert.Contains("botOfRatran/LUCKY/numberHave: 0", Play.Do("LUCKY.buyItem", "show"));
 			Assert.Equal(249, PlayerPrefs.GetInt("GOLD"));
 			Assert.True(Play.Find("notEnoughtMoney").activeSelf);
+			// An entry without the equipped marker still shows its equip button.
+			PlayerPrefs.SetInt("GOLD", 5000);
+			ItemUI armor = Play.Find("botOfRatran/ARMOR40").GetComponent<ItemUI>();
+			Builder.Set(armor, "EQed", null);
+			Assert.DoesNotContain("[exception]", Play.Do("ARMOR40.buyItem"));
+			Assert.True(Builder.Get<GameObject>(armor, "equipBtn").activeSelf);
 		}
 
 		[Fact]
