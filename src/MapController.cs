@@ -217,6 +217,7 @@ public class MapController : MonoBehaviour
 	void handleGift (Map map)
 	{
 		if (!map.getRewardedAll ()) {
+			giftButton.SetActive (true);
 			map.handleGift (hightLight, notEnoughtStar, getRewardBtn,goldBonus);
 		} else {
 			giftButton.SetActive (false);

@@ -87,6 +87,8 @@ namespace Game.Tests
 			Play.Do("selectMap.rewardGift", "selectMap.rewardGift");
 			Assert.Equal(6100, PlayerPrefs.GetInt("GOLD"));
 			Assert.False(Part("giftButton").activeSelf);
+			Play.Do("selectMap.next");
+			Assert.True(Part("giftButton").activeSelf);
 		}
 
 		[Fact]
