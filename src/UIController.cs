@@ -136,7 +136,7 @@ public class UIController : BaseMonoBehaviour
 
     void Update()
     {
-        if (Input.GetKey(KeyCode.K))
+        if (Application.isEditor && Input.GetKey(KeyCode.K))
         {
             PlayerPrefs.DeleteAll();
         }

@@ -126,6 +126,12 @@ namespace UnityEngine
 		public static int targetFrameRate = 30;
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
 
+		/// <summary>The host runs the game as a built player, never inside the Unity editor.</summary>
+		public static bool isEditor
+		{
+			get { return false; }
+		}
+
 		public static string loadedLevelName
 		{
 			get { return SceneManagement.SceneManager.GetActiveScene().name; }

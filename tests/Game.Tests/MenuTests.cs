@@ -40,6 +40,8 @@ namespace Game.Tests
 			Engine.LoadScene(0);
 			Engine.Frames(2);
 			Assert.Equal(10, PlayerPrefs.GetInt("GOLD"));
+			Play.Do("key K");
+			Assert.Equal(10, PlayerPrefs.GetInt("GOLD"));
 		}
 
 		[Fact]
