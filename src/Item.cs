@@ -87,10 +87,10 @@ public class Item {
         if(NUMBERHAVE > 0) {
             NUMBERHAVE--;
             // When the last one is used up, every slot holding this code is cleared. This goes
-            // through a fresh EquiptedItem, so ItemManager.EqI in memory keeps the old slots until
-            // it loads again.
+            // through the shared ItemManager.EqI, reloaded from prefs first, so the slots in memory
+            // and the saved ones agree.
             if(NUMBERHAVE == 0) {
-                EquiptedItem EqI = new EquiptedItem();
+                EquiptedItem EqI = ItemManager.EqI;
                 EqI.init();
                 for(int i = 0; i < EqI.SLOT.Length; i++) {
                     if(EqI.SLOT[i].Equals(CODE)) {
