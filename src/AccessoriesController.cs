@@ -383,6 +383,7 @@ public class AccessoriesController : MonoBehaviour
             obj.init();
             AccessoriUpgradeSuccess accU = upgradeSuccess.GetComponent<AccessoriUpgradeSuccess>();
             accU.oldObj = curAcc;
+            accU.icon.sprite = accSprite[curAcc.code];
             accU.setOld();
             // Upgrades repeat until the accessory reaches the player's level or an upgrade fails.
             // The panel then shows the state before the first step and after the last.

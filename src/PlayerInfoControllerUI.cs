@@ -236,6 +236,7 @@ public class PlayerInfoControllerUI : MonoBehaviour {
     public void runBar()
     {
         UpdateInfo();
+        sliderExp.fillAmount = 0;
         InvokeRepeating("setBars", 0, Time.deltaTime);
     }
 

@@ -16,11 +16,11 @@ public class ScaleFollowScreenHelper : MonoBehaviour {
 		float widthScreen = (float)Screen.width;
 		float heightScreen = (float)Screen.height;
 
-		// Only z is scaled: height 1440 over baseHeight 720 doubles it. Each OnEnable multiplies
-		// again.
+		// Only z is set, to baseZ scaled: height 1440 over baseHeight 720 doubles it, and each
+		// OnEnable gives the same z.
 		float scale = heightScreen / baseHeight;
 
-		transform.transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z*scale);;
+		transform.transform.position = new Vector3 (transform.position.x, transform.position.y, baseZ*scale);;
 
 		Debug.Log ("aaaaa");
 

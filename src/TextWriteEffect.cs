@@ -11,9 +11,11 @@ public class TextWriteEffect : MonoBehaviour {
     private SoundHelper bgs;
 
     /// <summary>
-    /// Clears the text first, then starts adding words, playing one sound per word.
+    /// Stops the words still being added from an earlier call and clears the text first, then
+    /// starts adding words, playing one sound per word.
     /// </summary>
     public void setText(string content) {
+		StopAllCoroutines ();
 		GetComponent<Text>().text = string.Empty;
 		StartCoroutine (aaa (content));
 	}
