@@ -226,6 +226,11 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 				objStar.SetActive (true);
 				objMoon.SetActive (false);
 				btnUpgrade.SetActive (true);
+				btnLenDoi.SetActive (false);
+				limidStar.SetActive (false);
+				objNextStar.SetActive (true);
+				objStartToMoon.SetActive (false);
+				objMaxLevel.SetActive (false);
 				clearImageMoon_Limid ();
 				for (int i = 0; i < disableGO.Length; ++i) {
 						disableGO [i].SetActive (true);
@@ -511,7 +516,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 		/// 700.
 		/// </summary>
 		public void setBars(){
-				
+				doneBar = 0;
 				
 				
 				if(gun != null){
@@ -541,7 +546,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 						if(cur < dist){
 								cur += step;
 						}
-						if(cur > dist){
+						if(cur >= dist){
 								cur = dist;
 								doneBar ++;
 						}
@@ -552,7 +557,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 						if(cur > dist){
 								cur -= step;
 						}
-						if(cur < dist){
+						if(cur <= dist){
 								cur = dist;
 								doneBar ++;
 						}
