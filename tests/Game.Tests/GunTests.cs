@@ -31,16 +31,6 @@ namespace Game.Tests
 			return JsonHelper.getGun(gun).level;
 		}
 
-		/// <summary>Saves a gun at a level with that level's damage, as its upgrades would.</summary>
-		static void Leveled(string gun, int level)
-		{
-			GunUpgrade g = JsonHelper.getGun(gun);
-			g.level = level;
-			g.initGunWithLevel();
-			g.getCurentDame();
-			g.saveData();
-		}
-
 		static float Fill(Component owner, string bar)
 		{
 			return Builder.Get<Image>(owner, bar).fillAmount;
@@ -49,7 +39,7 @@ namespace Game.Tests
 		[Fact]
 		public void StatBarsReachTheNextGunsStatsWhenSomeMatchThePreviousGun()
 		{
-			Fresh(() => { Own("SCAR"); Own("AK47", "AK47"); Leveled("SCAR", 40); });
+			Fresh(() => { Own("SCAR"); Own("AK47", "AK47"); Play.Gun("SCAR", 40); });
 			Play.Do("UIController.upgradeGUN", "frames 20", "gunUpgrade.onChange btnSCAR", "frames 20");
 			GunUpgradeControllerUI upgrade = Play.Get<GunUpgradeControllerUI>();
 			Assert.Equal(92f / 175f, Fill(upgrade, "fillDame"), 3);
@@ -58,7 +48,7 @@ namespace Game.Tests
 			GunOnShopController shop = Play.Get<GunOnShopController>();
 			Assert.Equal(92f / 175f, Fill(shop, "damage"), 3);
 			Assert.Equal(1f, Fill(shop, "force"), 3);
-			Leveled("SCAR", 70);
+			Play.Gun("SCAR", 70);
 			Play.Do("shop.refreshGunValue", "frames 20");
 			Assert.Equal(1f, Fill(shop, "damage"), 3);
 			Play.Do("UIController.openRaTran", "raTran.onOpenEq", "selectGun/guns/AK47.onSelect", "frames 20", "selectGun/guns/SCAR.onSelect", "frames 20");

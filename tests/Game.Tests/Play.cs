@@ -73,13 +73,13 @@ namespace Game.Tests
 			return port;
 		}
 
-		/// <summary>Saves a gun at the given level, as its upgrades would.</summary>
+		/// <summary>Saves a gun at the given level with that level's damage, as its upgrades would.</summary>
 		public static void Gun(string name, int level)
 		{
 			GunUpgrade gun = new GunUpgrade { name = name };
 			gun.init();
 			gun.level = level;
-			gun.saveData();
+			gun.initGunWithLevel();
 		}
 
 		public static GameObject Find(string name)
