@@ -52,7 +52,7 @@ public class GUNDEFINE : MonoBehaviour {
 	/// </summary>
 	public const string AK47 =  @"{
 	          'name': 'AK47',
-			  'damage': 13,
+			  'damage': 22,
 			  'power':100,
 			  'level':1,
 			  'range': 100,

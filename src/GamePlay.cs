@@ -308,6 +308,7 @@ public class GamePlay : MonoBehaviour
 	{
 		obj.obj.SetActive(true);
 		obj.obj.transform.position = obj.enterPos.position;
+		numberTargetPosition = -1;
 	}
 
 	/// <summary>

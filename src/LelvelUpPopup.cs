@@ -14,15 +14,16 @@ public class LelvelUpPopup : MonoBehaviour
 	private GameObject imgUpVIE, imgUpENG;
 
 	/// <summary>
-	/// Only one image is turned on and the other is never turned off. Any value other than "VIE"
-	/// shows English.
+	/// One image is turned on and the other off. Any value other than "VIE" shows English.
 	/// </summary>
 	void OnEnable()
 	{
 		if(PlayerPrefs.GetString("LANGUAGE").Equals("VIE")){
             imgUpVIE.SetActive(true);
+            imgUpENG.SetActive(false);
 		}else {
 			imgUpENG.SetActive(true);
+			imgUpVIE.SetActive(false);
 		}
 	}
 

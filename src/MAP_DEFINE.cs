@@ -150,7 +150,7 @@ public  class MAP_DEFINE
 
     private static LevelAchi makeUseHp(int number)
     {
-        return new LevelAchi("Sử dụng bình máu "+number+" lần","Use HP "+number + " times",  "USEHP", 1);
+        return new LevelAchi("Sử dụng bình máu "+number+" lần","Use HP "+number + " times",  "USEHP", number);
     }
 
     

@@ -16,6 +16,7 @@ public class MachineManAI : MonoBehaviour {
         }
 
         public SniperProperty(int level) {
+            this.level = level;
             damage = SniperPropertyDefine.baseDamage + level * SniperPropertyDefine.damageIncreaPerLvl;
             hp = SniperPropertyDefine.baseHP + level * SniperPropertyDefine.hpIncreaPerLvl;
             crittalPercent = SniperPropertyDefine.baseCrittalPercent + level * SniperPropertyDefine.crittalPercentIncreaPerLvl;
@@ -116,7 +117,7 @@ public class MachineManAI : MonoBehaviour {
     public float sneakRangeMod = 0.4f;
     public float eyeHeight = 1.6f;
     public bool doPatrol = true;
-    private LayerMask searchMask = 0;
+    private LayerMask searchMask = 1;
 
 
     // Nang cap
@@ -127,13 +128,14 @@ public class MachineManAI : MonoBehaviour {
 
 
     /// <summary>
-    /// Any child named "head" gets a sphere collider and the "HeadShot" tag, sized for the standing
-    /// pose.
+    /// Any child named "head" gets a sphere collider (kept from an earlier enable) and the
+    /// "HeadShot" tag, sized for the standing pose.
     /// </summary>
     public void OnEnable() {
         foreach (Transform field in this.gameObject.GetComponentsInChildren<Transform>()) {
             if (field.name.Equals("head")) {
-                HeadCollider = field.gameObject.AddComponent<SphereCollider>();
+                HeadCollider = field.gameObject.GetComponent<SphereCollider>();
+                if (HeadCollider == null) HeadCollider = field.gameObject.AddComponent<SphereCollider>();
                 field.tag = "HeadShot";
                 field.gameObject.layer = 13;
 
@@ -382,8 +384,9 @@ public class MachineManAI : MonoBehaviour {
         if (UnityEngine.Random.Range(1, 101) < 70 && !myAni.IsPlaying("run") && !damaging && (Time.time - lastTimeDamaged) > 3f) {
             damaging = true;
             // Cancels a shot or a collider swap in progress, so status can stay SHOOT until
-            // onDamage sets WALK again.
+            // onDamage sets WALK again. A cancelled muzzle flash is hidden here.
             StopAllCoroutines();
+            muzzFlash.SetActive(false);
             StartCoroutine(onDamage());
         }
     }
@@ -438,16 +441,16 @@ public class MachineManAI : MonoBehaviour {
         // Check linecast to player
         RaycastHit hit;
         // Sight starts 1 plus eyeHeight above the pivot, 2.6 units by default. While the player
-        // leans, the lean object is tested first. With searchMask at 0 the linecast tests no
-        // layers, so any target in range counts as visible.
+        // leans, the lean object is tested first. searchMask holds the Default layer (1), where
+        // the level's walls are, so a wall between the eyes and the target blocks sight.
         if (Mathf.Abs(FPSWalker.leanAmt) > 0.1f && !Physics.Linecast(myTransform.position + myTransform.up * (1 + eyeHeight), FPSWalker.leanObj.transform.position, out hit, (int)searchMask)) {
             pursueTarget = true;
-            searchMask = 0;
+            searchMask = 1;
             return true;
         }
         else if(!Physics.Linecast(myTransform.position + myTransform.up * (1 + eyeHeight), targetPosition.position, out hit, (int)searchMask)) {
             pursueTarget = false;
-            this.searchMask = 0;
+            this.searchMask = 1;
             return true;
         }
         return false;

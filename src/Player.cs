@@ -75,6 +75,7 @@ public class Player {
     public void addExp(int _val)
     {
         this.exp += _val;
+        this.level = DEFINE.EXP_LEVEL.Count - 1;
         for (int i = 0; i < DEFINE.EXP_LEVEL.Count; i++)
         {
             if (DEFINE.EXP_LEVEL[i] > this.exp)
@@ -92,6 +93,10 @@ public class Player {
 
     public float getValueInSlide()
     {
+        if (this.level >= DEFINE.EXP_LEVEL.Count - 1)
+        {
+            return 1f;
+        }
         return (this.exp*1.0f)/DEFINE.EXP_LEVEL[this.level + 1];
     }
 

@@ -36,7 +36,7 @@ public class SniperAI : MonoBehaviour {
     public float sneakRangeMod = 0.4f;
     public float eyeHeight = 1.6f;
     public bool doPatrol = true;
-    private LayerMask searchMask = 0;
+    private LayerMask searchMask = 1;
     public AutoWayPoint curWayPoint, firstWayPoint;
     public Transform targetPosition;
     public Transform[] ListPositionMove;
@@ -63,13 +63,14 @@ public class SniperAI : MonoBehaviour {
     private bool isPaining, doLoop;
     public void OnEnable()
     {
-        // Every child named "head" gets a new SphereCollider, the HeadShot tag and layer 13.
-        // HeadCollider keeps the last one added.
+        // Every child named "head" gets a SphereCollider (kept from an earlier enable), the
+        // HeadShot tag and layer 13. HeadCollider keeps the last head's.
         foreach (Transform tc in gameObject.GetComponentsInChildren<Transform>())
         {
             if (tc.name.Equals("head"))
             {
-                HeadCollider = tc.gameObject.AddComponent<SphereCollider>();
+                HeadCollider = tc.gameObject.GetComponent<SphereCollider>();
+                if (HeadCollider == null) HeadCollider = tc.gameObject.AddComponent<SphereCollider>();
                 tc.tag = "HeadShot";
                 tc.gameObject.layer = 13;
                 HeadCollider.radius = 0.2f;
@@ -176,6 +177,7 @@ public class SniperAI : MonoBehaviour {
         {
             myAni.enabled = true;
             StopAllCoroutines();
+            fireEffect.SetActive(false);
             StartCoroutine(onPain());
         }
     }
@@ -232,16 +234,17 @@ public class SniperAI : MonoBehaviour {
     IEnumerator fire()
     {
         // Random.Range on ints returns 1 to 100, so with crittalPercent 10 the rolls 1 to 9 apply
-        // the multiplier, 9 in 100.
+        // the multiplier to this shot, 9 in 100.
+        float damage = damageAmt;
         if (Random.Range(1, 101) < crittalPercent)
         {
-            damageAmt = damageAmt * xCrittal;
+            damage = damageAmt * xCrittal;
         }
         // GetFloat returns 0 when the key is absent, which makes the shot silent.
         float volume = PlayerPrefs.GetFloat("BGVOLUME");
         gameObject.GetComponent<AudioSource>().PlayOneShot(fireSnd, volume);
-        // Damage lands between 75% and 100% of damageAmt: 10 gives 7.5 to 10.
-        realDamage = Random.Range(damageAmt * 0.75f, damageAmt);
+        // Damage lands between 75% and 100% of the shot's damage: 10 gives 7.5 to 10.
+        realDamage = Random.Range(damage * 0.75f, damage);
         GameObject.FindGameObjectWithTag("Player").GetComponent<FPSPlayer>().ApplyDamage(realDamage);
         StartCoroutine(enableFireEffect());
         LC.gameObject.SetActive(false);
@@ -267,7 +270,8 @@ public class SniperAI : MonoBehaviour {
     }
 
     /// <summary>
-    /// Losing sight drops the sniper to IDLE.
+    /// Losing sight ends the cycle and drops the sniper to IDLE; aiming starts again once the
+    /// player is seen.
     /// </summary>
     void Update()
     {
@@ -275,6 +279,11 @@ public class SniperAI : MonoBehaviour {
         {
             if (status != STATUS.IDLE)
             {
+                myAni.enabled = true;
+                StopAllCoroutines();
+                fireEffect.SetActive(false);
+                LC.gameObject.SetActive(false);
+                isPaining = doLoop = false;
                 standWatch();
             }
         }
@@ -282,8 +291,8 @@ public class SniperAI : MonoBehaviour {
         {
             if (heardPlayer || actackPlayerOnActive)
             {
-                // doLoop is only ever set true, so Update starts aiming just once. After that,
-                // sitDown's resetAim keeps the cycle going.
+                // doLoop is cleared only when sight is lost, so Update starts aiming once per
+                // sighting. After that, sitDown's resetAim keeps the cycle going.
                 if (!doLoop)
                 {
                     doLoop = true;
@@ -344,16 +353,16 @@ public class SniperAI : MonoBehaviour {
             !Physics.Linecast(myTransform.position + myTransform.up * (1 + eyeHeight), FPSWalker.leanObj.transform.position, out hit, searchMask))
         {
             pursueTarget = true;
-            searchMask = 0;
+            searchMask = 1;
             return true;
         }
 
-        // A layer mask of 0 tests no layers, so the linecast reports no blocker and sight depends
-        // on distance alone.
+        // searchMask holds the Default layer (1), where the level's walls are, so a wall between
+        // the eyes and the target blocks sight.
         if (!Physics.Linecast(myTransform.position + myTransform.up * (1 + eyeHeight), targetPosition.position, out hit, searchMask))
         {
             pursueTarget = false;
-            searchMask = 0;
+            searchMask = 1;
             return true;
         }
         return false;

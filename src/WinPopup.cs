@@ -71,11 +71,12 @@ public class WinPopup : AchievementRes {
     AccessoriesWrapper aw;
 
     /// <summary>
-    /// A new Player is built and initialised on every enable, so the values below are read from
-    /// what init loads, not from the previous show.
+    /// A new Player is built and initialised on every enable, and the star count starts again from
+    /// 0, so the values below are read from what init loads, not from the previous show.
     /// </summary>
     void OnEnable() {
         checkX2 = false;
+        star = 0;
         ins = this;
         thisLevel = DataHelper.ins.getCurrentLevel();
 
@@ -161,12 +162,13 @@ public class WinPopup : AchievementRes {
 
         handleAchivements(thisLevel, false);
 
-        // With 0 stars no drop is set and bonusExp keeps its earlier value.
+        // With 0 stars no drop is set and no bonus experience is given.
         if (star == 0)
         {
             bigStar1.enabled = false;
             bigStar2.enabled = false;
             bigStar3.enabled = false;
+            bonusExp = 0;
         }
         if (star == 1)
         {

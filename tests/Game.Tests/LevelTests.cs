@@ -140,9 +140,84 @@ namespace Game.Tests
 			SniperAI sniper = Enemy<SniperAI>("Sniper");
 			Assert.Equal(SniperAI.STATUS.AIM, sniper.status);
 			Assert.True(sniper.LC.gameObject.activeSelf);
+			// Every shot a critical one: it hits harder but leaves the sniper's damage as it was.
+			sniper.crittalPercent = 101;
 			Play.Do("frames 240");
 			Assert.Equal(SniperAI.STATUS.SITDOWN, sniper.status);
 			Assert.False(sniper.LC.gameObject.activeSelf);
+			Assert.Equal(11f, sniper.damageAmt);
+		}
+
+		[Fact]
+		public void AWallBetweenTheEnemiesAndThePlayerHidesHimFromTheirSight()
+		{
+			StartLevel();
+			Play.Do("frames 20");
+			Shoot("Soldier");
+			Shoot("Nurse");
+			Shoot("Soldier");
+			FPSPlayer player = Play.Get<FPSPlayer>();
+			// The machine gunner, left alone, shoots the player, and not through a wall.
+			Play.Do("frames 150");
+			Assert.True(player.hitPoints < 291f || player.Armor < 63f);
+			GameObject wall = new GameObject("Wall");
+			wall.transform.position = new Vector3(0, 1.5f, 6);
+			wall.AddComponent<BoxCollider>().size = new Vector3(20, 3, 0.5f);
+			Play.Do("frames 10");
+			float hp = player.hitPoints, armor = player.Armor;
+			Play.Do("frames 240");
+			Assert.Equal(hp, player.hitPoints);
+			Assert.Equal(armor, player.Armor);
+			wall.SetActive(false);
+			Shoot("head");
+			Play.Do("frames 20");
+			Shoot("Guard");
+			Shoot("Commander");
+			Shoot("Commander");
+			SniperAI sniper = Enemy<SniperAI>("Sniper");
+			Assert.Equal(SniperAI.STATUS.AIM, sniper.status);
+			// The player hides while the sniper aims: it stops and does not fire; it aims again once he shows.
+			wall.SetActive(true);
+			Play.Do("frames 240");
+			Assert.Equal(SniperAI.STATUS.IDLE, sniper.status);
+			Assert.False(sniper.LC.gameObject.activeSelf);
+			Assert.Equal(hp, player.hitPoints);
+			Assert.Equal(armor, player.Armor);
+			wall.SetActive(false);
+			Play.Do("frames 1");
+			Assert.Equal(SniperAI.STATUS.AIM, sniper.status);
+		}
+
+		[Fact]
+		public void AWaveThatOnlyBringsAnEnemyWithItEndsWhenThatEnemyIsDown()
+		{
+			StartLevel();
+			Play.Do("frames 20");
+			GamePlay.Game.WaveLevel[1] = new GamePlay.Wave { Enemy1 = -1, Enemy2 = -1, Enemy3 = -1, Enemy4 = -1 };
+			Shoot("Soldier");
+			Shoot("Nurse");
+			Shoot("Soldier");
+			Shoot("head");
+			Play.Do("frames 20");
+			Assert.Null(Play.Find("Guard"));
+			Assert.Contains("Sniper is down", Shoot("Sniper"));
+			Play.Do("frames 2");
+			Assert.True(Play.Find("UI/winPopup").activeSelf);
+		}
+
+		[Fact]
+		public void TheEnemiesOfMap4Level2HitFor83AndTheShopShowsTheAK47sLevel1Damage()
+		{
+			StartLevel("MAP4", () =>
+			{
+				PlayerPrefs.SetInt("SELECTMAP", 3);
+				PlayerPrefs.SetInt("SELECTLEVEL", 1);
+			});
+			Play.Do("frames 20");
+			Assert.Equal(83f, Enemy<NPCAttack>("Soldier").damage);
+			Assert.Equal(83f, Enemy<MachineManAI>("MachineMan").damageAmt);
+			Play.Start();
+			Assert.Contains("shop/damageVal: " + GUNDEFINE.DAME_AK47[1], Play.Do("UIController.openGun", "shop.onMachineClick", "show"));
 		}
 
 		[Fact]
@@ -210,14 +285,23 @@ namespace Game.Tests
 			Assert.Equal("Only use sniper gun", win.ach3.text);
 			Assert.True(win.star3.enabled);
 			Assert.False(Task.getInstance().ONLY_MACHINE_GUN);
+			// Shown again, the popup counts its stars afresh and gives the drops again.
+			DropItem drop = Play.Get<DataHelper>().THISLEVEL.getItemDrop()[0];
+			int have = new AccessoriesWrapper().D[drop.code].whitePart.numberHave;
+			win.gameObject.SetActive(false);
+			win.gameObject.SetActive(true);
+			Assert.Equal(have + drop.amountDrop, new AccessoriesWrapper().D[drop.code].whitePart.numberHave);
 		}
 
 		[Fact]
 		public void KillsAndHeadshotsOfAWinAreSavedAndGiveThePlayersRank()
 		{
-			StartLevel(before: () => new Player("Tommy", 0, 0, 240, 50, 0.3, 61, 50, 295, 0, 0, 0, 0).saveData());
+			StartLevel(before: () => new Player("Tommy", 62, 23990, 240, 50, 0.3, 61, 50, 295, 0, 0, 0, 0).saveData());
 			WinLevel();
 			string shown = Play.Do("GUIInGame.BackHome", "frames 25", "UIController.openInfoPlayer", "info.onDefaultClick", "show");
+			// 23990 + 70 experience passes the last level's 24000.
+			Assert.Contains("tabDefault_level: 64", shown);
+			Assert.Contains("tabDefault_expNext: MAX", shown);
 			Assert.Contains("tabAttri_kill: 302", shown);
 			Assert.Contains("tabAttri_headhshot: 1", shown);
 			Assert.Contains("tabDefault_rank: Commissioned", shown);
