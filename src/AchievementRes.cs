@@ -87,7 +87,7 @@ public abstract class AchievementRes : MonoBehaviour {
 					}
 					break;
 				case 8:
-					if (Task.getInstance().PLUS_HP) {
+					if (Task.getInstance().NUMBER_PLUS_HP >= thisLevel.levelAchi[achiIndex].mustDone) {
 						handleAchiResult(achiIndex);
 						return true;
 					}

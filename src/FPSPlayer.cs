@@ -777,12 +777,13 @@ public class FPSPlayer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Sets the task flag even when no HP item is owned. Healing happens only if at least one item
+	/// Sets the task flag and counts the use even when no HP item is owned. Healing happens only if at least one item
 	/// remains, and that item is used up.
 	/// </summary>
 	public void Health (Text LabelHealth)
 	{
 		Task.getInstance ().PLUS_HP = true;
+		Task.getInstance ().NUMBER_PLUS_HP++;
 		Item it = DataHelper.ins.getItem ("HP");
 		if (it != null) {
 			if(it.NUMBERHAVE > 0){

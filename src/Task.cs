@@ -14,6 +14,7 @@ public sealed class Task
 	public float LEFT_HP=0;
 	public bool IS_KILL_ALL=false;
 	public bool PLUS_HP=false;
+	public int NUMBER_PLUS_HP=0;
 	public bool ONLY_MACHINE_GUN=true;
 	public bool ONLY_SNIPER_GUN=true;
 	public static Task getInstance ()
@@ -34,6 +35,7 @@ public sealed class Task
 		ONLY_MACHINE_GUN=true;
 		ONLY_SNIPER_GUN=true;
 		PLUS_HP=false;
+		NUMBER_PLUS_HP=0;
 	}
 
 	/// <summary>
@@ -65,6 +67,7 @@ public sealed class Task
 			break;
 		case 7:
 			PLUS_HP=false;
+			NUMBER_PLUS_HP=0;
 			break;
 		}
 	}

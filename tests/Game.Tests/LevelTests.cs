@@ -385,6 +385,21 @@ namespace Game.Tests
 			Assert.Equal(1f, Time.timeScale);
 		}
 
+		[Fact]
+		public void AGoalOfTwoMedkitsIsMetOnTheSecondUse()
+		{
+			StartLevel("MAP3", () =>
+			{
+				PlayerPrefs.SetInt("SELECTMAP", 2);
+				PlayerPrefs.SetInt("SELECTLEVEL", 8);
+			});
+			Play.Do("Player.Health txtHP", "GUIInGame.Pause", "GUIInGame.onChoseTask 2");
+			Assert.Equal("Use HP 2 times", Text("UI/pausePopup/subTaskContent"));
+			Assert.False(Play.Find("UI/pausePopup/star3Done").GetComponent<Image>().enabled);
+			Play.Do("GUIInGame.Resume", "Player.Health txtHP", "GUIInGame.Pause");
+			Assert.True(Play.Find("UI/pausePopup/star3Done").GetComponent<Image>().enabled);
+		}
+
 		[Theory]
 		[InlineData("BackHome", "selectMap")]
 		[InlineData("UpgradeHERO", "playerInfo")]
