@@ -19,6 +19,16 @@ namespace Game.Tests
 			});
 		}
 
+		/// <summary>Starts level LEVEL of map MAP (both from 1) in its scene.</summary>
+		static void StartLevelAt(int map, int level)
+		{
+			StartLevel("MAP" + map, () =>
+			{
+				PlayerPrefs.SetInt("SELECTMAP", map - 1);
+				PlayerPrefs.SetInt("SELECTLEVEL", level - 1);
+			});
+		}
+
 		static string Shoot(string target)
 		{
 			return Play.Do("MouseLook.AimAt " + target, "key Space", "frames 1");
@@ -208,11 +218,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheEnemiesOfMap4Level2HitFor83AndTheShopShowsTheAK47sLevel1Damage()
 		{
-			StartLevel("MAP4", () =>
-			{
-				PlayerPrefs.SetInt("SELECTMAP", 3);
-				PlayerPrefs.SetInt("SELECTLEVEL", 1);
-			});
+			StartLevelAt(4, 2);
 			Play.Do("frames 20");
 			Assert.Equal(83f, Enemy<NPCAttack>("Soldier").damage);
 			Assert.Equal(83f, Enemy<MachineManAI>("MachineMan").damageAmt);
@@ -350,11 +356,7 @@ namespace Game.Tests
 		[Fact]
 		public void LosingShowsTheLostPopupOnceAndCountsOneDeath()
 		{
-			StartLevel("MAP4", () =>
-			{
-				PlayerPrefs.SetInt("SELECTMAP", 3);
-				PlayerPrefs.SetInt("SELECTLEVEL", 9);
-			});
+			StartLevelAt(4, 10);
 			Play.Do("frames 450");
 			Assert.True(Play.Find("UI/losePopup").activeSelf);
 			Assert.Equal("4.10  Last Shoot", Text("UI/losePopup/levelName"));
@@ -388,11 +390,7 @@ namespace Game.Tests
 		[Fact]
 		public void AGoalOfTwoMedkitsIsMetOnTheSecondUse()
 		{
-			StartLevel("MAP3", () =>
-			{
-				PlayerPrefs.SetInt("SELECTMAP", 2);
-				PlayerPrefs.SetInt("SELECTLEVEL", 8);
-			});
+			StartLevelAt(3, 9);
 			Play.Do("Player.Health txtHP", "GUIInGame.Pause", "GUIInGame.onChoseTask 2");
 			Assert.Equal("Use HP 2 times", Text("UI/pausePopup/subTaskContent"));
 			Assert.False(Play.Find("UI/pausePopup/star3Done").GetComponent<Image>().enabled);
