@@ -118,7 +118,7 @@ public class GUINewMenu : MonoBehaviour
 			PlayerPrefs.Save();
 		}
 		// The saved volume goes only to the first AudioSource found in the scene.
-		if ((bool)UnityEngine.Object.FindObjectOfType<AudioSource>())
+		if (UnityEngine.Object.FindObjectOfType<AudioSource>())
 		{
 			UnityEngine.Object.FindObjectOfType<AudioSource>().volume = PlayerPrefs.GetFloat("VolumeGame");
 		}

@@ -102,10 +102,10 @@ public class GamePlay : MonoBehaviour
 	public void OnEnable()
 	{
 		NUMBER_ENEMY = Number_Enemy;
-		if ((float)UnityEngine.Random.Range(0, 2) < 1f)
+		if (UnityEngine.Random.Range(0, 2) < 1f)
 		{
 			EnemyX1.SetActive(false);
-			if ((bool)EnemyX1.GetComponent<AI>())
+			if (EnemyX1.GetComponent<AI>())
 			{
 				EnemyX1.GetComponent<CharacterDamage>().hoisinh = false;
 				UnityEngine.Object.Destroy(EnemyX1.GetComponent<AI>());
@@ -114,16 +114,16 @@ public class GamePlay : MonoBehaviour
 		else
 		{
 			Enemy1.SetActive(false);
-			if ((bool)Enemy1.GetComponent<AI>())
+			if (Enemy1.GetComponent<AI>())
 			{
 				Enemy1.GetComponent<CharacterDamage>().hoisinh = false;
 				UnityEngine.Object.Destroy(Enemy1.GetComponent<AI>());
 			}
 		}
-		if ((float)UnityEngine.Random.Range(0, 2) < 1f)
+		if (UnityEngine.Random.Range(0, 2) < 1f)
 		{
 			EnemyX2.SetActive(false);
-			if ((bool)EnemyX2.GetComponent<AI>())
+			if (EnemyX2.GetComponent<AI>())
 			{
 				EnemyX2.GetComponent<CharacterDamage>().hoisinh = false;
 				UnityEngine.Object.Destroy(EnemyX2.GetComponent<AI>());
@@ -132,16 +132,16 @@ public class GamePlay : MonoBehaviour
 		else
 		{
 			Enemy2.SetActive(false);
-			if ((bool)Enemy2.GetComponent<AI>())
+			if (Enemy2.GetComponent<AI>())
 			{
 				Enemy2.GetComponent<CharacterDamage>().hoisinh = false;
 				UnityEngine.Object.Destroy(Enemy2.GetComponent<AI>());
 			}
 		}
-		if ((float)UnityEngine.Random.Range(0, 2) < 1f)
+		if (UnityEngine.Random.Range(0, 2) < 1f)
 		{
 			EnemyX3.SetActive(false);
-			if ((bool)EnemyX3.GetComponent<AI>())
+			if (EnemyX3.GetComponent<AI>())
 			{
 				EnemyX3.GetComponent<CharacterDamage>().hoisinh = false;
 				UnityEngine.Object.Destroy(EnemyX3.GetComponent<AI>());
@@ -150,16 +150,16 @@ public class GamePlay : MonoBehaviour
 		else
 		{
 			Enemy3.SetActive(false);
-			if ((bool)Enemy3.GetComponent<AI>())
+			if (Enemy3.GetComponent<AI>())
 			{
 				Enemy3.GetComponent<CharacterDamage>().hoisinh = false;
 				UnityEngine.Object.Destroy(Enemy3.GetComponent<AI>());
 			}
 		}
-		if ((float)UnityEngine.Random.Range(0, 2) < 1f)
+		if (UnityEngine.Random.Range(0, 2) < 1f)
 		{
 			EnemyX4.SetActive(false);
-			if ((bool)EnemyX4.GetComponent<AI>())
+			if (EnemyX4.GetComponent<AI>())
 			{
 				EnemyX4.GetComponent<CharacterDamage>().hoisinh = false;
 				UnityEngine.Object.Destroy(EnemyX4.GetComponent<AI>());
@@ -168,7 +168,7 @@ public class GamePlay : MonoBehaviour
 		else
 		{
 			Enemy4.SetActive(false);
-			if ((bool)Enemy4.GetComponent<AI>())
+			if (Enemy4.GetComponent<AI>())
 			{
 				Enemy4.GetComponent<CharacterDamage>().hoisinh = false;
 				UnityEngine.Object.Destroy(Enemy4.GetComponent<AI>());
@@ -318,7 +318,7 @@ public class GamePlay : MonoBehaviour
 	/// </summary>
 	public void SpawnEnemy1(int e1, bool ck)
 	{
-		if ((float)UnityEngine.Random.Range(0, 2) < 1f)
+		if (UnityEngine.Random.Range(0, 2) < 1f)
 		{
 			Enemy1.transform.position = ENEMY[e1].PosEnemy.position;
 			AI aI = Enemy1.AddComponent<AI>();
@@ -357,7 +357,7 @@ public class GamePlay : MonoBehaviour
 
 	public void SpawnEnemy2(int e2, bool ck)
 	{
-		if ((float)UnityEngine.Random.Range(0, 2) < 1f)
+		if (UnityEngine.Random.Range(0, 2) < 1f)
 		{
 			Enemy2.transform.position = ENEMY[e2].PosEnemy.position;
 			AI aI = Enemy2.AddComponent<AI>();
@@ -396,7 +396,7 @@ public class GamePlay : MonoBehaviour
 
 	public void SpawnEnemy3(int e3, bool ck)
 	{
-		if ((float)UnityEngine.Random.Range(0, 2) < 1f)
+		if (UnityEngine.Random.Range(0, 2) < 1f)
 		{
 			Enemy3.transform.position = ENEMY[e3].PosEnemy.position;
 			AI aI = Enemy3.AddComponent<AI>();
@@ -435,7 +435,7 @@ public class GamePlay : MonoBehaviour
 
 	public void SpawnEnemy4(int e4, bool ck)
 	{
-		if ((float)UnityEngine.Random.Range(0, 2) < 1f)
+		if (UnityEngine.Random.Range(0, 2) < 1f)
 		{
 			Enemy4.transform.position = ENEMY[e4].PosEnemy.position;
 			AI aI = Enemy4.AddComponent<AI>();

@@ -20,7 +20,7 @@ public class NursePropertyController : MonoBehaviour {
             // compounds across re-enables. Level must be a valid table index.
             hp = EnemyPropertyDefine.NORMAL_ENEMY_HP[level];
             damage = EnemyPropertyDefine.ENEMY_DAMAGE[level];
-            if ((int)type == (int)ENEMY_TYPE.NORMAL)
+            if (type == ENEMY_TYPE.NORMAL)
             {
                 hpBuff = hp/2;
             }

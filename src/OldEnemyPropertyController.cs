@@ -20,7 +20,7 @@ public class OldEnemyPropertyController : MonoBehaviour {
 		public override void init()
         {
             // Only NORMAL loads from the tables; other types keep their serialized hp and damage.
-            if((int)type == (int)ENEMY_TYPE.NORMAL)
+            if(type == ENEMY_TYPE.NORMAL)
             {
                 hp = EnemyPropertyDefine.NORMAL_ENEMY_HP[level];
                 damage = EnemyPropertyDefine.ENEMY_DAMAGE[level];

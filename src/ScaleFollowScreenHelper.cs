@@ -20,7 +20,7 @@ public class ScaleFollowScreenHelper : MonoBehaviour {
 		// OnEnable gives the same z.
 		float scale = heightScreen / baseHeight;
 
-		transform.transform.position = new Vector3 (transform.position.x, transform.position.y, baseZ*scale);;
+		transform.position = new Vector3 (transform.position.x, transform.position.y, baseZ*scale);;
 
 		Debug.Log ("aaaaa");
 

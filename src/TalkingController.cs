@@ -119,7 +119,7 @@ public class TalkingController : MonoBehaviour
         bigTarget.SetActive(true);
         smallTarget.SetActive(true);
         yield return new WaitForSeconds(0.5f);
-        map1.gameObject.GetComponent<Animator>().Play("MapFaded");
+        map1.GetComponent<Animator>().Play("MapFaded");
         yield return new WaitForSeconds(0.1f);
         // map2 appears 0.1 s after map1 starts fading, so the two overlap.
         map2.SetActive(true);
