@@ -490,8 +490,7 @@ public class GamePlay : MonoBehaviour
 	/// </summary>
 	private bool isClearedAllNewEnemy()
 	{
-		NewEnemy[] array = newEnemyToAdds;
-		foreach (NewEnemy newEnemy in array)
+		foreach (NewEnemy newEnemy in newEnemyToAdds)
 		{
 			if (newEnemy.obj.activeSelf)
 			{

@@ -240,8 +240,7 @@ public class GunOnShopController : MonoBehaviour
     {
         // Gold is taken through a negative setGold amount. This relies on the buy button being
         // clickable only when the gold covers the price.
-        int p = curGun.price;
-        TopController.ins.setGold(-p);
+        TopController.ins.setGold(-curGun.price);
         bg.addANewGun(curGun.name);
         buyBtn.SetActive(false);
         GSUs[curID].refresh();

@@ -189,9 +189,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 				
 				
 				
-				string txtlevelTemp = gun.getCurLevel ().ToString () + "/" + gun.getMaxLevel ().ToString ();
-
-				txtLevel.text = txtlevelTemp;
+				txtLevel.text = gun.getCurLevel ().ToString () + "/" + gun.getMaxLevel ().ToString ();
 				
 				
 				txtDameCur.text = gun.damage.ToString ();
@@ -266,9 +264,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 						txtDameCur.text = gun.getCurentDame ().ToString ();
 						txtDameNext.text = gun.getNextDame ().ToString ();
 						
-						string txtlevelTemp = gun.getCurLevel ().ToString () + "/" + gun.getMaxLevel ().ToString ();
-						
-						txtLevel.text =txtlevelTemp;
+						txtLevel.text = gun.getCurLevel ().ToString () + "/" + gun.getMaxLevel ().ToString ();
 						// getValuesFill also puts gun.damage back to the current level's value.
 						fillDame.fillAmount = gun.getValuesFill ();
 						
@@ -374,9 +370,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 				
 				gun.StarToMoon();
 				
-				string txtlevelTemp = gun.getCurLevel ().ToString () + "/" + gun.getMaxLevel ().ToString ();
-				
-				txtLevel.text = txtlevelTemp;
+				txtLevel.text = gun.getCurLevel ().ToString () + "/" + gun.getMaxLevel ().ToString ();
 				txtGoldUpgrade.text = gun.getGoldToUpgrade ().ToString ();
 				txtDameCur.text = gun.getCurentDame ().ToString ();
 				txtDameNext.text = gun.getNextDame (). ToString ();

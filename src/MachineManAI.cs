@@ -237,8 +237,7 @@ public class MachineManAI : MonoBehaviour {
     /// </summary>
     private IEnumerator setRunCollider() {
         yield return new WaitUntil(() => {
-            bool run = true;
-            return myAni.IsPlaying("run") == run;
+            return myAni.IsPlaying("run");
         });
         controller.radius = 0.35f;
         controller.height = 1.3f;

@@ -180,8 +180,7 @@ public class MapController : MonoBehaviour
 		curStar.text = map.getStar ().ToString () + "/" + map.getAllStar ();
 		totalStar.text = getAllStar ().ToString ();
 		mapName.text = map.getName ();
-		int index = 0;
-		if (checkStarGift (index)) {
+		if (checkStarGift (0)) {
 			
 		}
 		if (PlayerPrefs.GetString ("LANGUAGE").Equals ("VIE")) {
