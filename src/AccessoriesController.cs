@@ -379,15 +379,15 @@ public class AccessoriesController : MonoBehaviour
         if (curAcc.canUpgarde())
         {
             // A fresh Player is read to get the current player level, which caps the loop.
-            Player obj = new Player();
-            obj.init();
+            Player currentPlayer = new Player();
+            currentPlayer.init();
             AccessoriUpgradeSuccess accU = upgradeSuccess.GetComponent<AccessoriUpgradeSuccess>();
             accU.oldObj = curAcc;
             accU.icon.sprite = accSprite[curAcc.code];
             accU.setOld();
             // Upgrades repeat until the accessory reaches the player's level or an upgrade fails.
             // The panel then shows the state before the first step and after the last.
-            while (curAcc.level < obj.level)
+            while (curAcc.level < currentPlayer.level)
             {
 
                 if (curAcc.updateAcc())
@@ -422,9 +422,9 @@ public class AccessoriesController : MonoBehaviour
         // The OK button stays hidden while the coroutine steps, one upgrade every half second, and
         // is shown again on every exit.
         accU.okBtn.SetActive(false);
-        Player obj = new Player();
-        obj.init();
-        while (curAcc.level <= obj.level)
+        Player currentPlayer = new Player();
+        currentPlayer.init();
+        while (curAcc.level <= currentPlayer.level)
         {
             accU.oldObj = curAcc;
             accU.setOld();

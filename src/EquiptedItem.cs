@@ -26,7 +26,7 @@ public class EquiptedItem {
     /// "LUCKY","ARMOR20","HP2" leaves "HP","ARMOR20","HP2".
     /// </summary>
     public void equipItem(string name) {
-        bool haveSameItem = false;
+        bool slotChanged = false;
         if(getItem(name) == -1) {
             if (name.Contains("ARMOR")) {
                 if (getArmor() == -1) {
@@ -34,42 +34,42 @@ public class EquiptedItem {
                         if (SLOT[i].Contains("ARMOR")) {
                             if (SLOT[i].Equals(name)) {
                                 SLOT[i] = string.Empty;
-                                haveSameItem = true;
+                                slotChanged = true;
                                 break;
                             } else {
                                 SLOT[i] = name;
-                                haveSameItem = true;
+                                slotChanged = true;
                                 break;
                             }
                         } else if (SLOT[i].Equals(string.Empty)) {
                             SLOT[i] = name;
-                            haveSameItem = true;
+                            slotChanged = true;
                             break;
                         }
                     }
                 } else {
                     SLOT[getArmor()] = name;
-                    haveSameItem = true;
+                    slotChanged = true;
                 }
             } else {
                 for (int i = 0; i < SLOT.Length; i++) {
                     if (SLOT[i].Equals(string.Empty)) {
                         SLOT[i] = name;
-                        haveSameItem = true;
+                        slotChanged = true;
                         break;
                     } else if (SLOT[i].Equals(name)) {
                         SLOT[i] = string.Empty;
-                        haveSameItem = true;
+                        slotChanged = true;
                         break;
                     }
                 }
             }
         } else {
             SLOT[getItem(name)] = string.Empty;
-            haveSameItem = true;
+            slotChanged = true;
         }
 
-        if(!haveSameItem) {
+        if(!slotChanged) {
             SLOT[0] = name;
         }
 

@@ -26,15 +26,15 @@ public class FirstSetting : MonoBehaviour {
 			PlayerPrefs.SetFloat ("SENSITIVITY", 0.5f);
 		}
 
-		int i = PlayerPrefs.GetInt ("TALKSTEP");
+		int talkStep = PlayerPrefs.GetInt ("TALKSTEP");
 
 		// A TALKSTEP of -1 hides the talk. Otherwise the talk is shown only while that step's done
 		// flag is 0.
-		if (i == -1) {
+		if (talkStep == -1) {
 			talking.SetActive (false);
 		} else {
 			
-			if (PlayerPrefs.GetInt ("TALKSTEPDONE" + i.ToString ()) == 0) {
+			if (PlayerPrefs.GetInt ("TALKSTEPDONE" + talkStep.ToString ()) == 0) {
 				talking.SetActive (true);
 			}
 		}

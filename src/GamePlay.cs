@@ -314,9 +314,9 @@ public class GamePlay : MonoBehaviour
 	/// <summary>
 	/// e1 indexes ENEMY for the spawn point, path and bomb count. Either variant may be picked,
 	/// whatever OnEnable chose. Position, AI and hit points are set before SetActive(true), so the
-	/// enemy wakes fully set up. Only a first spawn (ck true) copies hoisinh.
+	/// enemy wakes fully set up. Only a first spawn (firstSpawn true) copies hoisinh.
 	/// </summary>
-	public void SpawnEnemy1(int e1, bool ck)
+	public void SpawnEnemy1(int e1, bool firstSpawn)
 	{
 		if (UnityEngine.Random.Range(0, 2) < 1f)
 		{
@@ -329,7 +329,7 @@ public class GamePlay : MonoBehaviour
 			aI.targetPosition = TargetPlayer;
 			aI.ListPositionMove = ENEMY[e1].ListPosMoveEnemy;
 			aI.NumberBoom = ENEMY[e1].NumberBOMB;
-			if (ck)
+			if (firstSpawn)
 			{
 				Enemy1.GetComponent<CharacterDamage>().hoisinh = ENEMY[e1].hoisinh;
 			}
@@ -346,7 +346,7 @@ public class GamePlay : MonoBehaviour
 			aI2.targetPosition = TargetPlayer;
 			aI2.ListPositionMove = ENEMY[e1].ListPosMoveEnemy;
 			aI2.NumberBoom = ENEMY[e1].NumberBOMB;
-			if (ck)
+			if (firstSpawn)
 			{
 				EnemyX1.GetComponent<CharacterDamage>().hoisinh = ENEMY[e1].hoisinh;
 			}
@@ -355,7 +355,7 @@ public class GamePlay : MonoBehaviour
 		numberTargetPosition = -1;
 	}
 
-	public void SpawnEnemy2(int e2, bool ck)
+	public void SpawnEnemy2(int e2, bool firstSpawn)
 	{
 		if (UnityEngine.Random.Range(0, 2) < 1f)
 		{
@@ -368,7 +368,7 @@ public class GamePlay : MonoBehaviour
 			aI.targetPosition = TargetPlayer;
 			aI.ListPositionMove = ENEMY[e2].ListPosMoveEnemy;
 			aI.NumberBoom = ENEMY[e2].NumberBOMB;
-			if (ck)
+			if (firstSpawn)
 			{
 				Enemy2.GetComponent<CharacterDamage>().hoisinh = ENEMY[e2].hoisinh;
 			}
@@ -385,7 +385,7 @@ public class GamePlay : MonoBehaviour
 			aI2.targetPosition = TargetPlayer;
 			aI2.ListPositionMove = ENEMY[e2].ListPosMoveEnemy;
 			aI2.NumberBoom = ENEMY[e2].NumberBOMB;
-			if (ck)
+			if (firstSpawn)
 			{
 				EnemyX2.GetComponent<CharacterDamage>().hoisinh = ENEMY[e2].hoisinh;
 			}
@@ -394,7 +394,7 @@ public class GamePlay : MonoBehaviour
 		numberTargetPosition = -1;
 	}
 
-	public void SpawnEnemy3(int e3, bool ck)
+	public void SpawnEnemy3(int e3, bool firstSpawn)
 	{
 		if (UnityEngine.Random.Range(0, 2) < 1f)
 		{
@@ -407,7 +407,7 @@ public class GamePlay : MonoBehaviour
 			aI.targetPosition = TargetPlayer;
 			aI.ListPositionMove = ENEMY[e3].ListPosMoveEnemy;
 			aI.NumberBoom = ENEMY[e3].NumberBOMB;
-			if (ck)
+			if (firstSpawn)
 			{
 				Enemy3.GetComponent<CharacterDamage>().hoisinh = ENEMY[e3].hoisinh;
 			}
@@ -424,7 +424,7 @@ public class GamePlay : MonoBehaviour
 			aI2.targetPosition = TargetPlayer;
 			aI2.ListPositionMove = ENEMY[e3].ListPosMoveEnemy;
 			aI2.NumberBoom = ENEMY[e3].NumberBOMB;
-			if (ck)
+			if (firstSpawn)
 			{
 				EnemyX3.GetComponent<CharacterDamage>().hoisinh = ENEMY[e3].hoisinh;
 			}
@@ -433,7 +433,7 @@ public class GamePlay : MonoBehaviour
 		numberTargetPosition = -1;
 	}
 
-	public void SpawnEnemy4(int e4, bool ck)
+	public void SpawnEnemy4(int e4, bool firstSpawn)
 	{
 		if (UnityEngine.Random.Range(0, 2) < 1f)
 		{
@@ -446,7 +446,7 @@ public class GamePlay : MonoBehaviour
 			aI.targetPosition = TargetPlayer;
 			aI.ListPositionMove = ENEMY[e4].ListPosMoveEnemy;
 			aI.NumberBoom = ENEMY[e4].NumberBOMB;
-			if (ck)
+			if (firstSpawn)
 			{
 				Enemy4.GetComponent<CharacterDamage>().hoisinh = ENEMY[e4].hoisinh;
 			}
@@ -463,7 +463,7 @@ public class GamePlay : MonoBehaviour
 			aI2.targetPosition = TargetPlayer;
 			aI2.ListPositionMove = ENEMY[e4].ListPosMoveEnemy;
 			aI2.NumberBoom = ENEMY[e4].NumberBOMB;
-			if (ck)
+			if (firstSpawn)
 			{
 				EnemyX4.GetComponent<CharacterDamage>().hoisinh = ENEMY[e4].hoisinh;
 			}
@@ -473,12 +473,12 @@ public class GamePlay : MonoBehaviour
 	}
 
 	/// <summary>
-	/// a is the number of waypoints in the leg. This needs nextTarget &lt; TargetPosition.Length,
+	/// waypointCount is the number of waypoints in the leg. This needs nextTarget &lt; TargetPosition.Length,
 	/// and Move and WaveLevel need an entry per leg.
 	/// </summary>
-	public void NextMove(int a)
+	public void NextMove(int waypointCount)
 	{
-		numberTargetPosition = a;
+		numberTargetPosition = waypointCount;
 		ControlWalkerPlayer.IsMoving = true;
 		ControlWalkerPlayer._targetTransform = TargetPosition[nextTarget];
 		nextTarget++;

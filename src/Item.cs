@@ -110,9 +110,9 @@ public class Item {
     public void loadDataFromPref() {
         // Only the count is taken from the saved JSON.
         if(PlayerPrefs.HasKey(CODE) && !PlayerPrefs.GetString(CODE).Equals(string.Empty)) {
-            Item a = new Item();
-            a = JsonMapper.ToObject<Item>(PlayerPrefs.GetString(CODE));
-            NUMBERHAVE = a.NUMBERHAVE;
+            Item saved = new Item();
+            saved = JsonMapper.ToObject<Item>(PlayerPrefs.GetString(CODE));
+            NUMBERHAVE = saved.NUMBERHAVE;
         }
     }
 

@@ -9,8 +9,8 @@ public class ListEffect
 	{
 		// A missing or empty key leaves LE as an empty list.
 		if (PlayerPrefs.HasKey ("LUCKYEFFECT")&&!PlayerPrefs.GetString("LUCKYEFFECT").Equals(string.Empty)) {
-			ListEffect LL = JsonMapper.ToObject<ListEffect> (PlayerPrefs.GetString ("LUCKYEFFECT"));
-			LE = LL.LE;
+			ListEffect saved = JsonMapper.ToObject<ListEffect> (PlayerPrefs.GetString ("LUCKYEFFECT"));
+			LE = saved.LE;
 		}
 	}
 	/// <summary>

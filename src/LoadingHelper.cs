@@ -59,10 +59,10 @@ public class LoadingHelper : BaseMonoBehaviour {
 	}
 	void setUI()
 	{
-		// progress runs 0..10. At 10, a is 1, giving "100%", a full bar and the scene load.
-		float a = progress / 10;
-		loadingStatus.text = string.Empty + (a * 100).ToString () + "%";
-		sliderLoading.fillAmount = a;
+		// progress runs 0..10. At 10, fraction is 1, giving "100%", a full bar and the scene load.
+		float fraction = progress / 10;
+		loadingStatus.text = string.Empty + (fraction * 100).ToString () + "%";
+		sliderLoading.fillAmount = fraction;
 		if (progress == 10) {
 			loadSence ();
 		}

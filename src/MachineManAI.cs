@@ -132,12 +132,12 @@ public class MachineManAI : MonoBehaviour {
     /// "HeadShot" tag, sized for the standing pose.
     /// </summary>
     public void OnEnable() {
-        foreach (Transform field in this.gameObject.GetComponentsInChildren<Transform>()) {
-            if (field.name.Equals("head")) {
-                HeadCollider = field.gameObject.GetComponent<SphereCollider>();
-                if (HeadCollider == null) HeadCollider = field.gameObject.AddComponent<SphereCollider>();
-                field.tag = "HeadShot";
-                field.gameObject.layer = 13;
+        foreach (Transform child in this.gameObject.GetComponentsInChildren<Transform>()) {
+            if (child.name.Equals("head")) {
+                HeadCollider = child.gameObject.GetComponent<SphereCollider>();
+                if (HeadCollider == null) HeadCollider = child.gameObject.AddComponent<SphereCollider>();
+                child.tag = "HeadShot";
+                child.gameObject.layer = 13;
 
                 HeadCollider.radius = 0.2f;
                 HeadCollider.center = new Vector3(0f, 1.7f, 0f);

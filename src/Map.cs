@@ -176,21 +176,21 @@ public class Map
 
     public void getReward()
     {
-        int index = -1; 
-        // Pays the first unclaimed tier, so index 0, 1 or 2 gives 100, 200 or 300 gold. It saves
+        int tier = -1; 
+        // Pays the first unclaimed tier, so tier 0, 1 or 2 gives 100, 200 or 300 gold. It saves
         // at once so the claim persists.
         for(int i = 0; i < 3; i ++)
         {
             if (!getRewardeds[i])
             {
-                index = i; 
+                tier = i; 
                 break; 
             }
         }
-        if (index != -1)
-        { int gold = index *100 + 100;
+        if (tier != -1)
+        { int gold = tier *100 + 100;
            TopController.ins.setGold(gold); 
-            getRewardeds[index] = true;
+            getRewardeds[tier] = true;
             saveToPref(); 
         }
       

@@ -131,36 +131,36 @@ public class MapController : MonoBehaviour
 		curMap = PlayerPrefs.GetInt ("SELECTMAP");
 		// Passing false restores the saved level instead of jumping to the first one.
 		loadMap (PlayerPrefs.GetInt ("SELECTMAP"),false);
-		int a = PlayerPrefs.GetInt ("SELECTLEVEL");
-		if (a > 1) {
+		int savedLevel = PlayerPrefs.GetInt ("SELECTLEVEL");
+		if (savedLevel > 1) {
 			// Scrolls the list so the saved level is in view, assuming 114 units per row. For
 			// example, SELECTLEVEL 3 gives a y of 228. Levels 0 and 1 leave the scroll position
 			// untouched.
-			float yPos = 114 * (a - 1);
+			float yPos = 114 * (savedLevel - 1);
 			mapContent.localPosition = new Vector3 (mapContent.localPosition.x, yPos, mapContent.localPosition.z);
 		}
 	}
 
 	void loadSprite(){
-		Sprite[] _sp= new Sprite[10];
+		Sprite[] thumbs= new Sprite[10];
 		switch (curMap) {
 		case 0:
-			_sp = map1Thumbl;
+			thumbs = map1Thumbl;
 			break;
 		case 1: 
-			_sp = map2Thumbl;
+			thumbs = map2Thumbl;
 			break;
 		case 2: 
-			_sp = map3Thumbl;
+			thumbs = map3Thumbl;
 			break;
 		case 3: 
-			_sp = map4Thumbl;
+			thumbs = map4Thumbl;
 			break;
 		}
 		// Each chapter's thumbnail array is indexed by level slot, so it needs at least
 		// levelUIs.Length sprites.
 		for (int i=0;i<levelUIs.Length;i++) {
-			levelUIs [i].gameObject.GetComponent<Image> ().sprite = _sp [i];
+			levelUIs [i].gameObject.GetComponent<Image> ().sprite = thumbs [i];
 		}
 	}
 
@@ -253,20 +253,20 @@ public class MapController : MonoBehaviour
 					unlockText.GetComponent<Text> ().text = "Get " + levelUIs [curLevel].myLevel.getStarToUnlock () + " stars";
 				}
 			}
-			int xx = 0;
-			int yy = 0;
+			int prevMap = 0;
+			int prevLevel = 0;
 			// Finds the level before this one. For the first level that is index 9, the last level
 			// of the previous chapter: chapter 2, level 0 checks maps[1].levels[9]. Otherwise it
 			// is the previous level in the same chapter.
 			if (curLevel == 0) {
-				xx = curMap - 1;
-				yy = 9;
+				prevMap = curMap - 1;
+				prevLevel = 9;
 			} else {
-				xx = curMap;
-				yy = curLevel - 1;
+				prevMap = curMap;
+				prevLevel = curLevel - 1;
 			}
 			// The "won previous level" hint shows only when that level has at least one star.
-			if (maps [xx].levels [yy].getStar () == 0) {
+			if (maps [prevMap].levels [prevLevel].getStar () == 0) {
 				wonPreLevel.SetActive (false);
 			} else {
 				wonPreLevel.SetActive (true);

@@ -210,26 +210,26 @@ public class PlayerInfoControllerUI : MonoBehaviour {
         tabDefault_armor.text = armorBonus.ToString();
     }
 
-    private void checkRank(int index)
+    private void checkRank(int killThreshold)
     {
-        string s = string.Empty;
+        string rankName = string.Empty;
 
         foreach (KeyValuePair<int, string> item in DEFINE.KILLRANK)
         {
-            if (item.Key == index)
+            if (item.Key == killThreshold)
             {
-                s = item.Value.ToString();
+                rankName = item.Value.ToString();
             }
         }
 
 
         if (PlayerPrefs.GetString("LANGUAGE").Equals("VIE"))
         {
-            tabDefault_rank.text = s;
+            tabDefault_rank.text = rankName;
 
         } else
         {
-            tabDefault_rank.text = DEFINE.RANKNAME[s];
+            tabDefault_rank.text = DEFINE.RANKNAME[rankName];
         }
     }
 

@@ -17,14 +17,14 @@ public class TextWriteEffect : MonoBehaviour {
     public void setText(string content) {
 		StopAllCoroutines ();
 		GetComponent<Text>().text = string.Empty;
-		StartCoroutine (aaa (content));
+		StartCoroutine (writeWords (content));
 	}
 
 	/// <summary>
 	/// An empty string still yields one empty entry, so it writes a single space and plays one
 	/// sound.
 	/// </summary>
-	IEnumerator aaa(string content){
+	IEnumerator writeWords(string content){
 		string[] textSplit = content.Split (' ');
 		foreach (string s in textSplit) {
 			Text text = GetComponent<Text> ();

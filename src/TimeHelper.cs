@@ -7,12 +7,12 @@ public class TimeHelper  {
     /// and day, zero-padded and joined without separators.
     /// </summary>
     public static bool isNewDayLocal() {
-        string a = System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString("00") + System.DateTime.Now.Day.ToString("00");
+        string today = System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString("00") + System.DateTime.Now.Day.ToString("00");
 
         if(!PlayerPrefs.HasKey(LASTDAY) || PlayerPrefs.GetString(LASTDAY).Equals("")) {
             return true;
         }
 
-        return !PlayerPrefs.GetString(LASTDAY).Equals(a);
+        return !PlayerPrefs.GetString(LASTDAY).Equals(today);
     }
 }

@@ -45,8 +45,8 @@ public class UnityAdsHelper: MonoBehaviour  {
                     // The label shows twice GOLDINCREA, while one more GOLDINCREA is added to the
                     // stored GOLD here.
                     WinPopup.ins.gold.text = (WinPopup.ins.GOLDINCREA * 2).ToString();
-                    int a = PlayerPrefs.GetInt("GOLD") + WinPopup.ins.GOLDINCREA;
-                    PlayerPrefs.SetInt("GOLD", a);
+                    int newGold = PlayerPrefs.GetInt("GOLD") + WinPopup.ins.GOLDINCREA;
+                    PlayerPrefs.SetInt("GOLD", newGold);
 			    }
 			    // typeRequest must be set before the ad is shown, or Equals throws once
 			    // freeGoldCtl is assigned.
