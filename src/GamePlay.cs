@@ -338,14 +338,14 @@ public class GamePlay : MonoBehaviour
 		else
 		{
 			EnemyX1.transform.position = ENEMY[e1].PosEnemy.position;
-			AI aI2 = EnemyX1.AddComponent<AI>();
-			aI2.firstWayPoint = ENEMY[e1].WayPoint;
-			aI2.firstWayPos = ENEMY[e1].WayPoint.transform.position;
+			AI aI = EnemyX1.AddComponent<AI>();
+			aI.firstWayPoint = ENEMY[e1].WayPoint;
+			aI.firstWayPos = ENEMY[e1].WayPoint.transform.position;
 			EnemyX1.GetComponent<CharacterDamage>().hitPoints = HitPoint;
 			EnemyX1.GetComponent<CharacterDamage>().NumberEnemy = 1;
-			aI2.targetPosition = TargetPlayer;
-			aI2.ListPositionMove = ENEMY[e1].ListPosMoveEnemy;
-			aI2.NumberBoom = ENEMY[e1].NumberBOMB;
+			aI.targetPosition = TargetPlayer;
+			aI.ListPositionMove = ENEMY[e1].ListPosMoveEnemy;
+			aI.NumberBoom = ENEMY[e1].NumberBOMB;
 			if (firstSpawn)
 			{
 				EnemyX1.GetComponent<CharacterDamage>().hoisinh = ENEMY[e1].hoisinh;
@@ -377,14 +377,14 @@ public class GamePlay : MonoBehaviour
 		else
 		{
 			EnemyX2.transform.position = ENEMY[e2].PosEnemy.position;
-			AI aI2 = EnemyX2.AddComponent<AI>();
-			aI2.firstWayPos = ENEMY[e2].WayPoint.transform.position;
-			aI2.firstWayPoint = ENEMY[e2].WayPoint;
+			AI aI = EnemyX2.AddComponent<AI>();
+			aI.firstWayPos = ENEMY[e2].WayPoint.transform.position;
+			aI.firstWayPoint = ENEMY[e2].WayPoint;
 			EnemyX2.GetComponent<CharacterDamage>().hitPoints = HitPoint;
 			EnemyX2.GetComponent<CharacterDamage>().NumberEnemy = 2;
-			aI2.targetPosition = TargetPlayer;
-			aI2.ListPositionMove = ENEMY[e2].ListPosMoveEnemy;
-			aI2.NumberBoom = ENEMY[e2].NumberBOMB;
+			aI.targetPosition = TargetPlayer;
+			aI.ListPositionMove = ENEMY[e2].ListPosMoveEnemy;
+			aI.NumberBoom = ENEMY[e2].NumberBOMB;
 			if (firstSpawn)
 			{
 				EnemyX2.GetComponent<CharacterDamage>().hoisinh = ENEMY[e2].hoisinh;
@@ -416,14 +416,14 @@ public class GamePlay : MonoBehaviour
 		else
 		{
 			EnemyX3.transform.position = ENEMY[e3].PosEnemy.position;
-			AI aI2 = EnemyX3.AddComponent<AI>();
-			aI2.firstWayPos = ENEMY[e3].WayPoint.transform.position;
-			aI2.firstWayPoint = ENEMY[e3].WayPoint;
+			AI aI = EnemyX3.AddComponent<AI>();
+			aI.firstWayPos = ENEMY[e3].WayPoint.transform.position;
+			aI.firstWayPoint = ENEMY[e3].WayPoint;
 			EnemyX3.GetComponent<CharacterDamage>().hitPoints = HitPoint;
 			EnemyX3.GetComponent<CharacterDamage>().NumberEnemy = 3;
-			aI2.targetPosition = TargetPlayer;
-			aI2.ListPositionMove = ENEMY[e3].ListPosMoveEnemy;
-			aI2.NumberBoom = ENEMY[e3].NumberBOMB;
+			aI.targetPosition = TargetPlayer;
+			aI.ListPositionMove = ENEMY[e3].ListPosMoveEnemy;
+			aI.NumberBoom = ENEMY[e3].NumberBOMB;
 			if (firstSpawn)
 			{
 				EnemyX3.GetComponent<CharacterDamage>().hoisinh = ENEMY[e3].hoisinh;
@@ -455,14 +455,14 @@ public class GamePlay : MonoBehaviour
 		else
 		{
 			EnemyX4.transform.position = ENEMY[e4].PosEnemy.position;
-			AI aI2 = EnemyX4.AddComponent<AI>();
-			aI2.firstWayPos = ENEMY[e4].WayPoint.transform.position;
-			aI2.firstWayPoint = ENEMY[e4].WayPoint;
+			AI aI = EnemyX4.AddComponent<AI>();
+			aI.firstWayPos = ENEMY[e4].WayPoint.transform.position;
+			aI.firstWayPoint = ENEMY[e4].WayPoint;
 			EnemyX4.GetComponent<CharacterDamage>().hitPoints = HitPoint;
 			EnemyX4.GetComponent<CharacterDamage>().NumberEnemy = 4;
-			aI2.targetPosition = TargetPlayer;
-			aI2.ListPositionMove = ENEMY[e4].ListPosMoveEnemy;
-			aI2.NumberBoom = ENEMY[e4].NumberBOMB;
+			aI.targetPosition = TargetPlayer;
+			aI.ListPositionMove = ENEMY[e4].ListPosMoveEnemy;
+			aI.NumberBoom = ENEMY[e4].NumberBOMB;
 			if (firstSpawn)
 			{
 				EnemyX4.GetComponent<CharacterDamage>().hoisinh = ENEMY[e4].hoisinh;
