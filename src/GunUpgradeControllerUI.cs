@@ -71,7 +71,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 		private Transform _tfDetails;
 		private int price;
 		private int doneBar = 0;
-		private int doneBar2 = 0;
+		private int doneBarDame = 0;
 		
 		public string curGunName;
 		private ParticleSystem parEffect;
@@ -572,7 +572,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 						setABarDame(gun.getCurentDame (), gun.getNextDame (),gun.maxDame, fillDame);					
 				}
 				
-				if(doneBar2 == 1) {
+				if(doneBarDame == 1) {
 						CancelInvoke("setBarsDame");
 				}
 		}
@@ -588,7 +588,7 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 						}
 						if(cur > dist){
 								cur = dist;
-								doneBar2 ++;
+								doneBarDame ++;
 						}
 						
 						sl.fillAmount = cur;
@@ -599,12 +599,12 @@ public class GunUpgradeControllerUI : MonoBehaviour {
 						}
 						if(cur < dist){
 								cur = dist;
-								doneBar2 ++;
+								doneBarDame ++;
 						}
 						sl.fillAmount = cur;
 				}
 				if(old == news){
-						doneBar2++;
+						doneBarDame++;
 				}
 				
 		}

@@ -96,9 +96,9 @@ public class MapController : MonoBehaviour
     private Text txtContent;
 	public Map[] maps = new Map[4];
 
-	private string type1 = string.Empty;
+	private string chapterWordVn = string.Empty;
 
-	private string type2 = string.Empty;
+	private string chapterWordEn = string.Empty;
 
 	public int curMap;
 
@@ -121,8 +121,8 @@ public class MapController : MonoBehaviour
 
 	void OnEnable ()
 	{
-		type1="này";
-		type2="this";
+		chapterWordVn="này";
+		chapterWordEn="this";
 		// Maps are rebuilt on every enable so stars and locks reflect the latest saved progress.
 		for (int ii=0;ii<maps.Length;ii++) {
 			maps [ii] = new Map (ii);
@@ -345,7 +345,7 @@ public class MapController : MonoBehaviour
 	/// <summary>
 	/// There are three outcomes. With at least one ticket and at least 2 stars, the spend panel
 	/// opens. With fewer stars, a popup offers the star button. With no tickets, a popup offers
-	/// buying more. type1/type2 fill the chapter word: "this" after enable, "next" after
+	/// buying more. chapterWordVn/chapterWordEn fill the chapter word: "this" after enable, "next" after
 	/// checkExpressionTicket.
 	/// </summary>
 	public void openTicket(){//check open
@@ -362,9 +362,9 @@ public class MapController : MonoBehaviour
 			} else {
 				ticketPopup.SetActive (true);
 				if (PlayerPrefs.GetString ("LANGUAGE").Equals ("VIE")) {
-					txtContent.text = "Bạn cần đạt 2 sao chương " + type1.ToString () + " mới có thể sử dụng vé đi tắt !";
+					txtContent.text = "Bạn cần đạt 2 sao chương " + chapterWordVn.ToString () + " mới có thể sử dụng vé đi tắt !";
 				} else {
-					txtContent.text = "You need to pass 2 stars of " + type2.ToString () + " exposide to use win ticket ";
+					txtContent.text = "You need to pass 2 stars of " + chapterWordEn.ToString () + " exposide to use win ticket ";
 				}
 
 				btnNotEnoughtStar.SetActive (true);
@@ -384,8 +384,8 @@ public class MapController : MonoBehaviour
 	}
 
 	public void checkExpressionTicket(){
-		type1="kế tiếp";
-		type2="next";
+		chapterWordVn="kế tiếp";
+		chapterWordEn="next";
 		openTicket ();
 	}
 
