@@ -10,10 +10,10 @@ public class BaseMonoBehaviour : MonoBehaviour {
 
 	protected void showAds(){
 		if (awAdsManager != null && FenrolorAds.initSuccess) {
-			// inter is 0..9. With bannerPercent 30, integer division gives 3, so 0..3 pass: four
+			// roll is 0..9. With bannerPercent 30, integer division gives 3, so 0..3 pass: four
 			// chances in ten.
-			int inter = Random.Range (0, 10);
-			if (inter <= FenrolorAds.bannerPercent / 10) {
+			int roll = Random.Range (0, 10);
+			if (roll <= FenrolorAds.bannerPercent / 10) {
 				if (awAdsManager.isBannerSuccess) {
 					awAdsManager.showBanner ();
 				} else {
